@@ -1,0 +1,670 @@
+using System;
+using System.Collections.Generic;
+using madam.selection;
+using madam.selection.heatRecoveryUnit;
+using madam.db.table;
+using madam.db.proc.result;
+using core.res;
+using madam.db;
+using DalneZa.selection_dll;
+using core;
+using DalneZa.selection_dll.errors;
+using madam.selection.common;
+using System.Diagnostics;
+using core.application;
+using db = global::db;
+
+namespace DalneZa.heatRecoveryUnit
+{
+    /// <summary>
+    /// Picks the data for one fixed item, named by number and version, and exposes the searches as
+    /// flat functions for external callers.
+    /// </summary>
+    public class SelectionAlgorithm : madam.selection.heatRecoveryUnit.SelectionAlgorithm
+    {
+        private int item_id;
+        private string item_number;
+        private int item_version;
+
+        public SelectionAlgorithm(string item_number, int item_version, madam.selection.SelectionSet selectionSet)
+            : base(selectionSet)
+        {
+            // Any oversize is accepted, so a larger working point never rules the item out;
+            // undersize stays limited by a tolerance of 100.
+            OverSizeTolerance = int.MaxValue;
+            UnderSizeTolerance = 100;
+
+            this.item_number = item_number;
+            this.item_version = item_version;
+            // Helpers.ItemID returns -1 when the item is not found and -2 when the database file
+            // cannot be opened; both become exceptions, so a built object always has a usable id.
+            item_id = Helpers.ItemID(item_number, item_version);
+
+            if (item_id == -1)
+                throw new CustomSqliteException("Item does not exist in database!", SqliteErrorNum.Empty);
+
+            if (item_id == -2)
+                throw new CustomSqliteException("Couldn't open database file in: " + Helpers.GetExecutingAssemblyPath + "\\", SqliteErrorNum.Empty);
+        }
+
+        /// <summary>
+        /// Builds at most one candidate, the item given to the constructor; an id of 0 yields an
+        /// empty list.
+        /// </summary>
+        protected override List<IPreSelectionData> PrepareCandidateList()
+        {
+            m_FunctionProvider = new FunctionProvider(m_SelectionSet.ApplicationContext);
+            var preSelectionDataList = new List<IPreSelectionData>();
+
+            var preSelectionData = new SelectionFindHeatRecoveryUnit();
+
+            preSelectionData.item_id = item_id;
+
+            if (preSelectionData.item_id != 0)
+            {
+                preSelectionData.version_id = item_version;
+
+                // Version 0 rows count for every version, so group memberships shared by all
+                // versions are included.
+                var reult = m_SelectionSet.ApplicationContext.DB.GetReaderData(string.Format("SELECT itemgroup_id FROM item_itemgroup WHERE item_id={0} AND version_id IN(0,{1})", preSelectionData.item_id, preSelectionData.version_id));
+
+                List<int> itemgroup_ids = new List<int>();
+                foreach (var result in reult)
+                {
+                    var row = result;
+                    itemgroup_ids.Add((int)row[0]);
+                }
+
+                if (itemgroup_ids.Contains(127)) // Electronic control
+                    preSelectionData.electronic = true;
+
+                if (itemgroup_ids.Contains(125)) // Hot water HR
+                    preSelectionData.heatingType = 125;
+
+                // This check runs after the hot water one, so an item in both groups 124 and 125
+                // ends up with heating type 124.
+                if (itemgroup_ids.Contains(124))// Electric HR
+                {
+                    preSelectionData.heatingType = 124;
+                    preSelectionData.heatingName = "Electric";
+                }
+
+                // Only an exact version match is read here, and when no row exists the electric
+                // fields keep their defaults.
+                reult = m_SelectionSet.ApplicationContext.DB.GetReaderData(string.Format("SELECT electric_heating_power, voltage, phase FROM nominalData WHERE item_id={0} AND version_id={1}", preSelectionData.item_id, preSelectionData.version_id));
+
+                if (reult.Count > 0)
+                {
+                    var row = reult[0];
+                    preSelectionData.electric_heating_power = Helpers.ToDouble(row[0]);
+                    preSelectionData.voltage = Helpers.ToDouble(row[1]);
+                    // Phase is never left null, so later string use of it does not need a null
+                    // check.
+                    preSelectionData.phase = Helpers.ToString(row[2]) ?? string.Empty;
+                }
+
+                preSelectionDataList.Add(preSelectionData);
+            }
+
+            return preSelectionDataList;
+        }
+
+        protected override CalculationMethod DefaultMethod
+        {
+            get { return CalculationMethod.FixedFlow; }
+        }
+
+        /// <summary>
+        /// Entry point for external callers. The return value is an ErrorCode cast to int, except
+        /// for invalid input, which returns a plain 2. The strings in output are set first so the
+        /// caller never gets a null string back, even on an early return.
+        /// </summary>
+        [ExportW32(Name = "HeatRecoveryUnitWorkingPointData")]
+        public static int GetHeatRecoveryUnit(HRU_INPUT input, ref HRU_OUTPUT output)
+        {
+            // clean potential non-initialized strings
+            output.FilterSizeSupply = string.Empty;
+            output.FilterSizeExtract = string.Empty;
+            output.CoilConnectionDiameter = string.Empty;
+            output.CoilTubeMaterial = string.Empty;
+            output.CoilFinMaterial = string.Empty;
+            output.CoilCode = string.Empty;
+            output.InnerErrorMessage = string.Empty;
+
+            Selection.Init();
+
+            var selectionApplication = (SelectionApplication)CurrentApplication.Instance;
+            var selectionSet = new madam.selection.heatRecoveryUnit.SelectionSet(selectionApplication);
+            DalneZa.selection_dll.errors.ErrorCode errorCode = DalneZa.selection_dll.errors.ErrorCode.ALL_OK;
+            output.InnerErrorMessage = "";
+
+            try
+            {
+                var hruSelection = new SelectionAlgorithm(input.ItemNumber, input.ItemVersion, selectionSet);
+
+                selectionSet.Input.ExternalPressure = input.ExternalPressure;
+                selectionSet.Input.AirFlowSupply = input.AirflowSupply;
+                selectionSet.Input.AirFlowExtract = input.AirflowExtract;
+
+                selectionSet.Input.AirPressureSupply = input.AirPressureSupply;
+                selectionSet.Input.AirPressureExtract = input.AirPressureExtract;
+
+                // -999 from the caller means "not given" and is turned into NaN, which the
+                // selection reads as no value; the same convention applies to the coil and heater
+                // inputs below.
+                selectionSet.Input.AirTemperatureSupply = input.ElectricHeaterAirTemperatureOut == -999 ? double.NaN : input.ElectricHeaterAirTemperatureOut;
+
+                selectionSet.Input.CoilMaximumFluidPressureDrop = input.CoilMaximumFluidPressureDrop;
+                selectionSet.Input.CoilFluidType = input.CoilFluidType;
+                selectionSet.Input.CoilMixtureRatio = input.CoilMixtureRatio;
+                selectionSet.Input.WaterTempIn = input.CoilFluidTemperatureIn;
+                selectionSet.Input.WaterTempOut = input.CoilFluidTemperatureOut;
+                selectionSet.Input.CoilFluidFlow = input.CoilFluidFlow;
+
+                selectionSet.Input.CoilAirTemperatureIn = input.CoilAirTemperatureIn == -999 ? double.NaN : input.CoilAirTemperatureIn;
+                selectionSet.Input.CoilAirTemperatureOut = input.CoilAirTemperatureOut == -999 ? double.NaN : input.CoilAirTemperatureOut;
+                selectionSet.Input.CoilPowerOutput = input.CoilPowerOutput == -999 ? double.NaN : input.CoilPowerOutput;
+
+                selectionSet.Input.ElectricHeaterAirTemperatureIn = input.ElectricHeaterAirTemperatureIn == -999 ? double.NaN : input.ElectricHeaterAirTemperatureIn;
+
+                // SoundWeightingFilter must be 0, 1 or 2; any other value, or input the selection
+                // set rejects, returns 2 before any search is run.
+                if (!selectionSet.Input.IsValid || (input.SoundWeightingFilter < 0 || input.SoundWeightingFilter > 2))
+                {
+                    output.InnerErrorMessage = "Invalid input parameters!";
+                    return 2;
+                }
+
+                string errorMessage = string.Empty;
+                int errCode = 0;
+                // Winter runs before summer. Both searches write into the same output, and the
+                // summer pass keeps the winter fan pressures if they are already set.
+                if (input.IsWinterTemperatureValid)
+                {
+                    errCode = SelectionSearch(hruSelection, selectionSet, input, ref output, true);
+                    // SelectionSearch never returns 10 in its shown code, so these message
+                    // branches only fire if it does elsewhere.
+                    if (errCode == 10)
+                        errorMessage += "Winter: " + output.InnerErrorMessage;
+                    if (errCode == 4)
+                        errorCode = ErrorCode.ITEM_OUT_OF_WORKING_RANGE;
+                }
+                if (input.IsSummerTemperatureValid)
+                {
+                    errCode = SelectionSearch(hruSelection, selectionSet, input, ref output, false);
+                    if (errCode == 10)
+                        errorMessage += (errorMessage.Length > 0 ? "\r\n" : "") + "Summer: " + output.InnerErrorMessage;
+                    if (errCode == 4)
+                        errorCode = ErrorCode.ITEM_OUT_OF_WORKING_RANGE;
+                }
+                // When neither temperature set is valid, one summer-style search still runs so
+                // that airflow, pressure and sound figures are filled, and a warning is recorded.
+                if (!input.IsSummerTemperatureValid && !input.IsWinterTemperatureValid)
+                {
+                    errorMessage += "Invalid input (temperatures)";
+                    errCode = SelectionSearch(hruSelection, selectionSet, input, ref output, false);
+                    if (errCode == 10)
+                        errorMessage += (errorMessage.Length > 0 ? "\r\n" : "") + output.InnerErrorMessage;
+                }
+
+                // Any collected message turns the result into OK_WITH_WARNINGS and replaces a
+                // working-range error set above.
+                if (errorMessage.Length > 0)
+                {
+                    output.InnerErrorMessage = errorMessage;
+                    errorCode = ErrorCode.OK_WITH_WARNINGS;
+                }
+
+                // Only the last search's code is checked here, so a component failure in winter is
+                // lost if the summer search succeeds.
+                if (errCode == 5)
+                    errorCode = ErrorCode.OTHER_ERROR;
+
+            }
+            catch (core.SIException ex)
+            {
+                System.Diagnostics.Debug.WriteLine(ex.Message + " " + ex.InnerException);
+
+                // A database exception wrapped in SIException is reported as DATABASE_ERROR; any
+                // other wrapped fault is reported as OTHER_ERROR.
+                if (ex.InnerException != null && ex.InnerException.GetType() == typeof(CustomSqliteException))
+                {
+                    errorCode = ErrorCode.DATABASE_ERROR;
+
+                    if (ex.InnerException != null)
+                        output.InnerErrorMessage = ex.InnerException.Message;
+                    else
+                        output.InnerErrorMessage = ex.Message.ToString();
+                }
+                else
+                {
+                    errorCode = ErrorCode.OTHER_ERROR;
+
+                    if (ex.InnerException != null)
+                        output.InnerErrorMessage = ex.InnerException.Message;
+                    else
+                        output.InnerErrorMessage = ex.Message.ToString();
+                }
+            }
+            catch (CustomSqliteException ex)
+            {
+                // Raised by the constructor for both -1 and -2, so a database that cannot be
+                // opened is also reported as ITEM_NOT_FOUND here.
+                if (ex.ErrorNum == SqliteErrorNum.Empty)
+                    errorCode = ErrorCode.ITEM_NOT_FOUND;
+
+                output.InnerErrorMessage = ex.Message;
+            }
+
+            // protection from null in interop
+            if (output.InnerErrorMessage == null) { output.InnerErrorMessage = ""; }
+            if (output.FilterSizeSupply == null) { output.FilterSizeSupply = ""; }
+            if (output.FilterSizeExtract == null) { output.FilterSizeExtract = ""; }
+            if (output.CoilConnectionDiameter == null) { output.CoilConnectionDiameter = ""; }
+            if (output.CoilCode == null) { output.CoilCode = ""; }
+            if (output.CoilFinMaterial == null) { output.CoilFinMaterial = ""; }
+            if (output.CoilTubeMaterial == null) { output.CoilTubeMaterial = ""; }
+            // Sound arrays that no search filled are set to eight zero bands so callers can always
+            // read eight values.
+            if (output.SoundOctaveBandsSurrounding == null) { output.SoundOctaveBandsSurrounding = new double[8]; }
+            if (output.SoundOctaveBandsExhaust == null) { output.SoundOctaveBandsExhaust = new double[8]; }
+            if (output.SoundOctaveBandsExtract == null) { output.SoundOctaveBandsExtract = new double[8]; }
+            if (output.SoundOctaveBandsFresh == null) { output.SoundOctaveBandsFresh = new double[8]; }
+            if (output.SoundOctaveBandsSupply == null) { output.SoundOctaveBandsSupply = new double[8]; }
+
+
+            // Forced collection after each external call, since the host may call repeatedly in
+            // one process.
+            GC.Collect();
+            return (int)errorCode;
+        }
+
+        /// <summary>
+        /// Runs one search with the winter or summer climate and copies the first result into
+        /// output. Returns 0 on success, 4 when no working point is found, and 5 when a component
+        /// error code is outside 0 and 3.
+        /// </summary>
+        private static int SelectionSearch(SelectionAlgorithm hruSelection, madam.selection.heatRecoveryUnit.SelectionSet selectionSet, HRU_INPUT input, ref HRU_OUTPUT output, bool isWinter)
+        {
+            int errorCode = 0;
+            string errorMessage = string.Empty;
+
+            if (isWinter)
+            {
+                selectionSet.Input.AirTemperatureFresh = input.AirTemperatureWinterFresh;
+                selectionSet.Input.AirTemperatureExtract = input.AirTemperatureWinterExtract;
+                selectionSet.Input.AirHumiditySupply = input.AirRelativeHumidityWinterFresh;
+                selectionSet.Input.AirHumidityExhaust = input.AirRelativeHumidityWinterExtract;
+
+            }
+            else
+            {
+                selectionSet.Input.AirTemperatureFresh = input.AirTemperatureSummerFresh;
+                selectionSet.Input.AirTemperatureExtract = input.AirTemperatureSummerExtract;
+                selectionSet.Input.AirHumiditySupply = input.AirRelativeHumiditySummerFresh;
+                selectionSet.Input.AirHumidityExhaust = input.AirRelativeHumiditySummerExtract;
+            }
+
+
+            hruSelection.Search();
+
+            // Only the first result is used; the algorithm produces at most one candidate.
+            if (selectionSet.Results.Count > 0)
+            {
+                var hruResult = selectionSet.Results[0];
+                if (hruResult.Errors.Length > 0)
+                {
+                    output.InnerErrorMessage = hruResult.Errors.ToString();
+                }
+
+                output.AirflowSupply = hruResult.WorkSupplyAirFlow;
+                output.AirflowExtract = hruResult.WorkExtractAirFlow;
+                output.FaceVelocitySupply = hruResult.FaceVelocitySupply;
+                output.FaceVelocityExtract = hruResult.FaceVelocityExhaust;
+
+                output.AirPressureSupplyCompensated = hruResult.WorkSupplyPressure;
+                output.AirPressureExtractCompensated = hruResult.WorkExtractPressure;
+                output.SFP = hruResult.WorkSFP;
+                output.SFPCleanFilters = hruSelection.CleanSFP;
+                output.MotorInputPowerSupply = hruResult.WorkSupplyPower;
+                output.MotorInputPowerExtract = hruResult.WorkExtractPower;
+                // The FC power fields get the same values as the plain motor input power.
+                output.MotorInputPowerFCSupply = hruResult.WorkSupplyPower;
+                output.MotorInputPowerFCExtract = hruResult.WorkExtractPower;
+                output.FanSpeedSupply = hruResult[db.table.FunctionDirection.AhuSupply, FunctionPointDataType.Speed];
+                output.FanSpeedExtract = hruResult[db.table.FunctionDirection.AhuExhaust, FunctionPointDataType.Speed];
+
+                output.FilterDimensioningPressureDropExtract = hruResult.FilterDimensioningPressureDropExtract;
+                output.FilterDimensioningPressureDropSupply = hruResult.FilterDimensioningPressureDropSupply;
+
+                output.FilterInitialPressureDropExtract = hruResult.FilterInitialPressureDropExtract;
+                output.FilterInitialPressureDropSupply = hruResult.FilterInitialPressureDropSupply;
+
+                output.FilterLengthExtract = hruResult.FilterLengthExtract;
+                output.FilterLengthSupply = hruResult.FilterLengthSupply;
+
+                output.FilterSizeExtract = hruResult.FilterSizeExtract;
+                output.FilterSizeSupply = hruResult.FilterSizeSupply;
+
+                output.FilterTerminalPressureDropExtract = hruResult.FilterTerminalPressureDropExtract;
+                output.FilterTerminalPressureDropSupply = hruResult.FilterTerminalPressureDropSupply;
+
+                output.ExchangerType = hruResult.ExchangerType;
+                output.CasingPressureDrop = hruResult.CasingPressureDrop;
+
+                if (isWinter)
+                {
+                    // The fan total pressure is written into the static pressure output fields.
+                    output.FanStaticPressureSupply = hruResult.FanTotalPressureSupply;
+                    output.FanStaticPressureExtract = hruResult.FanTotalPressureExhaust;
+
+                    output.ExchangerRecoveryEfficiencyWinter = hruResult.ExchangeEfficiencySupply;
+                    output.ExchangerRecoveryEfficiencyEN308Winter = hruResult.ExchangeEfficiencySupplyEN308;
+                    output.ExchangerTemperatureSupplyWinter = hruResult.ExchangerTempSupply;
+                    output.ExchangerTemperatureExtractWinter = hruResult.ExchangerTempExhaust;
+                    output.ExchangerPressureDropSupplyWinter = hruResult.AirPressureDropSupply;
+                    output.ExchangerPressureDropExtractWinter = hruResult.AirPressureDropExhaust;
+                    output.ExchangerAirRelativeHumiditySupplyWinter = hruResult.AirRelativeHumiditySupply;
+                    output.ExchangerAirRelativeHumidityExtractWinter = hruResult.AirRelativeHumidityExhaust;
+                    output.ExchangerTransferredPowerWinter = hruResult.ExchangerTransferredPower;
+                    output.ExchangerCondensateWinter = hruResult.ExchangerCondensate;
+
+                    if (hruResult.HeatingType == "Electric")
+                    {
+                        output.ElectricHeaterPowerNominal = hruResult.HeatingPower;
+                        output.ElectricHeaterPowerOutput = hruResult.PowerOutput;
+                        output.ElectricHeaterAirTemperatureOut = hruResult.SupplyAirTemp;
+                        output.ElectricHeaterCurrentNominal = hruResult.ElectricHeaterCurrent;
+                    }
+
+                    output.CoilErrorCode = (int)hruResult.CoilErrorCode;
+                    output.ElectricHeaterErrorCode = (int)hruResult.ElectricHeaterErrorCode;
+                }
+                else
+                {
+                    // In summer the fan pressure is only written when it is still 0, so winter
+                    // values taken first are kept.
+                    if (output.FanStaticPressureSupply == 0)
+                    {
+                        output.FanStaticPressureSupply = hruResult.FanTotalPressureSupply;
+                        output.FanStaticPressureExtract = hruResult.FanTotalPressureExhaust;
+                    }
+
+                    output.ExchangerRecoveryEfficiencySummer = hruResult.ExchangeEfficiencySupply;
+                    output.ExchangerTemperatureSupplySummer = hruResult.ExchangerTempSupply;
+                    output.ExchangerTemperatureExtractSummer = hruResult.ExchangerTempExhaust;
+                    output.ExchangerPressureDropSupplySummer = hruResult.AirPressureDropSupply;
+                    output.ExchangerPressureDropExtractSummer = hruResult.AirPressureDropExhaust;
+                    output.ExchangerAirRelativeHumiditySupplySummer = hruResult.AirRelativeHumiditySupply;
+                    output.ExchangerAirRelativeHumidityExtractSummer = hruResult.AirRelativeHumidityExhaust;
+                    output.ExchangerTransferredPowerSummer = hruResult.ExchangerTransferredPower;
+                    output.ExchangerCondensateSummer = hruResult.ExchangerCondensate;
+                }
+
+                output.AirPressureExtract = output.AirPressureExtractCompensated;
+                output.AirPressureSupply = output.AirPressureSupplyCompensated;
+
+                // Compensation happens only when both supply filter drops are known. The
+                // difference, dimensioning minus initial, is taken off each side. Example:
+                // dimensioning 150 Pa, initial 50 Pa, compensated 400 Pa gives 300 Pa. The extract
+                // side is adjusted on the supply test alone.
+                if (output.FilterInitialPressureDropSupply != 0 && output.FilterDimensioningPressureDropSupply != 0)
+                {
+                    output.IsPressureCompensated = true;
+                    output.AirPressureSupply -= (output.FilterDimensioningPressureDropSupply - output.FilterInitialPressureDropSupply);
+                    output.AirPressureExtract -= (output.FilterDimensioningPressureDropExtract - output.FilterInitialPressureDropExtract);
+                }
+
+                // Coil figures are filled only in the winter pass and only when the result names a
+                // coil.
+                if (hruResult.CoilCode != null && hruResult.CoilCode != string.Empty && isWinter) // pre-heating coil data
+                {
+                    // pre-heating coil air inlet data stays same no matter it's coil item is choosen or input, output of exchanger winter
+                    output.CoilAirTemperatureIn = output.ExchangerTemperatureSupplyWinter;
+                    // pre-heating coil air inlet data can be also set by user
+                    if (input.CoilAirTemperatureIn != -999) 
+                        output.CoilAirTemperatureIn = input.CoilAirTemperatureIn; 
+                    output.CoilAirTemperatureOut = hruResult.SupplyAirTemp;
+                    output.CoilFluidTemperatureIn = hruResult.WaterTemepratureIn;
+                    output.CoilFluidTemperatureOut = hruResult.WaterTemepratureOut;
+                    output.CoilFluidFlow = hruResult.WaterFlow;
+                    output.CoilFluidPressureDrop = hruResult.WaterPressureDrop;
+                    output.CoilFluidVelocity = hruResult.WaterVelocity;
+                    output.CoilAirPressureDrop = hruResult.CoilAirPressureDrop;
+                    output.CoilPowerOutput = hruResult.PowerOutput;
+               
+                    output.CoilVolume = hruResult.CoilVolume;
+                    output.CoilConnectionDiameter = hruResult.CoilConnectionDiameter;
+                    output.CoilTubeMaterial = hruResult.CoilTubeMaterial;
+                    output.CoilFinMaterial = hruResult.CoilFinMaterial;
+                    output.CoilFinSpacing = hruResult.CoilFinSpacing;
+                    output.CoilNumberOfRows = hruResult.CoilNumberOfRows;
+                    output.CoilCode = hruResult.CoilCode;
+                }
+
+                // Maps each function direction and acoustic point to its output pair. A missing
+                // acoustic record leaves that pair unchanged.
+                SetAcuData(hruResult[db.table.FunctionDirection.AhuSupply, db.table.AcuType.Outlet], input.AcuFilter, ref output.SoundOctaveBandsSupply, ref output.SoundTotalSupply);
+                SetAcuData(hruResult[db.table.FunctionDirection.AhuSupply, db.table.AcuType.Inlet], input.AcuFilter, ref output.SoundOctaveBandsFresh, ref output.SoundTotalFresh);
+                SetAcuData(hruResult[db.table.FunctionDirection.AhuExhaust, db.table.AcuType.Inlet], input.AcuFilter, ref output.SoundOctaveBandsExtract, ref output.SoundTotalExtract);
+                SetAcuData(hruResult[db.table.FunctionDirection.AhuExhaust, db.table.AcuType.Outlet], input.AcuFilter, ref output.SoundOctaveBandsExhaust, ref output.SoundTotalExhaust);
+                SetAcuData(hruResult[db.table.FunctionDirection.None, db.table.AcuType.Surrounding], input.AcuFilter, ref output.SoundOctaveBandsSurrounding, ref output.SoundTotalSurrounding);
+                SetAcuData(hruResult[db.table.FunctionDirection.AhuSupply, db.table.AcuType.Surrounding], input.AcuFilter, ref output.SoundOctaveBandsSurroundingSupply, ref output.SoundTotalSurroundingSupply);
+
+                output.FilterErrorCode = (int)hruResult.FilterErrorCode;
+                output.ExchangerErrorCode = (int)hruResult.ExchangerErrorCode;
+
+                // Fan efficiency in percent, given as pressure times airflow over input power,
+                // times 0.1. For example 500 Pa, 1000, 2000 W gives 25. A zero power gives
+                // infinity or NaN, not an exception.
+                output.FanEfficiencySupply = (output.FanStaticPressureSupply * output.AirflowSupply / output.MotorInputPowerSupply) * 0.1;
+                output.FanEfficiencyExtract = (output.FanStaticPressureExtract * output.AirflowExtract / output.MotorInputPowerExtract) * 0.1;
+
+                // Component codes 0 and 3 count as acceptable; any other code makes the whole
+                // search return 5.
+                List<int> allowedErrorCodes = new List<int>() { 0, 3 };
+
+                if (!allowedErrorCodes.Contains(output.CoilErrorCode) ||
+                    !allowedErrorCodes.Contains(output.ElectricHeaterErrorCode) ||
+                    !allowedErrorCodes.Contains(output.ExchangerErrorCode) ||
+                    !allowedErrorCodes.Contains(output.FilterErrorCode))
+                {
+                    errorMessage = "At least one the component's calculation finished abnormally, please refer to component error codes!";
+                    output.InnerErrorMessage = errorMessage;
+                    return 5;
+                }
+                else
+                    return 0;
+            }
+            else
+            {
+                errorCode = 4;
+                output.InnerErrorMessage = "Item exists in database, but for specified parameters working point is outside of range!";
+                return errorCode;
+            }
+        }
+
+        /// <summary>
+        /// Entry point for external callers; returns an ErrorCode as int and nominal electrical
+        /// data. The fields are still read from the table after an error, giving defaults.
+        /// </summary>
+        [ExportW32(Name = "HeatRecoveryUnitNominalData")]
+        public static int GetHeatRecoveryUnitNominalData(string item_number, int item_version, ref NOMINAL_DATA data)
+        {
+            data.Voltage = string.Empty;
+            data.Phase = string.Empty;
+            data.FanMotorPower = string.Empty;
+            data.Fuse = string.Empty;
+            data.FuseHeater = string.Empty;
+            data.InnerErrorMessage = string.Empty;
+
+            Selection.Init();
+
+            var selectionApplication = (SelectionApplication)CurrentApplication.Instance;
+            var nominalDataTable = new madam.db.table.T_nominalData(selectionApplication);
+            var itemGroupTable = new db.table._T_item_itemgroup(selectionApplication);
+
+            int itemId = 0;
+            int itemGroupId = 0;
+            DalneZa.selection_dll.errors.ErrorCode errorCode = DalneZa.selection_dll.errors.ErrorCode.ALL_OK;
+            data.InnerErrorMessage = "";
+
+            try
+            {
+                itemId = Helpers.ItemID(item_number, item_version);
+
+                // Ids of 0 and below skip the load. Only -1 and -2 throw; other values leave the
+                // table unloaded and return ALL_OK.
+                if (itemId > 0)
+                {
+                    nominalDataTable.LoadOnWhere("[item_id] = " + itemId +" AND [version_id] IN(0, " + item_version + ");");
+                    // Reads at most one of groups 124 and 125; which one comes back when both
+                    // exist depends on the query.
+                    itemGroupId = selectionApplication.DB.GetDBScalarInteger("SELECT [itemgroup_id] FROM [item_itemgroup] WHERE [item_id] = " + itemId + " AND [version_id] IN(0, " + item_version + ") " + "AND [itemgroup_id] IN (124,125);", true);
+                }
+                else
+                {
+                    if (itemId == -1)
+                        throw new CustomSqliteException("Item does not exist in database!", SqliteErrorNum.Empty);
+
+                    if (itemId == -2)
+                        throw new CustomSqliteException("Couldn't open database file in: " + Helpers.GetExecutingAssemblyPath + "\\", SqliteErrorNum.Empty);
+
+                }
+            }
+            catch (core.SIException ex)
+            {
+                System.Diagnostics.Debug.WriteLine(ex.Message + " " + ex.InnerException);
+
+                if (ex.InnerException != null && ex.InnerException.GetType() == typeof(CustomSqliteException))
+                {
+                    errorCode = ErrorCode.DATABASE_ERROR;
+
+
+                    if (ex.InnerException != null)
+                        data.InnerErrorMessage = ex.InnerException.Message;
+                    else
+                        data.InnerErrorMessage = ex.Message.ToString();
+                }
+                else
+                {
+                    errorCode = DalneZa.selection_dll.errors.ErrorCode.OTHER_ERROR;
+
+                    if (ex.InnerException != null)
+                        data.InnerErrorMessage = ex.InnerException.Message;
+                    else
+                        data.InnerErrorMessage = ex.Message.ToString();
+                }
+            }
+            catch (CustomSqliteException ex)
+            {
+                if (ex.ErrorNum == SqliteErrorNum.Empty)
+                    errorCode = DalneZa.selection_dll.errors.ErrorCode.ITEM_NOT_FOUND;
+
+                if (ex.ErrorNum == SqliteErrorNum.CantOpen)
+                    errorCode = DalneZa.selection_dll.errors.ErrorCode.DATABASE_ERROR;
+
+                data.InnerErrorMessage = ex.Message;
+            }
+
+            data.Voltage = Helpers.ToString(nominalDataTable.voltage);
+            data.Frequency = Helpers.ToDouble(nominalDataTable.frequency);
+            data.Phase = Helpers.ToString(nominalDataTable.phase);
+            data.HeatingPower = Helpers.ToDouble(nominalDataTable.electric_heating_power);
+            data.FanMotorPower = Helpers.ToString(nominalDataTable.fan_motor_power);
+            data.Fuse = Helpers.ToString(nominalDataTable.fuse);
+            data.FuseHeater = Helpers.ToString(nominalDataTable.fuse_heater);
+            data.Weight = Helpers.ToDouble(nominalDataTable.weight);
+            data.HeatingType = 0;
+
+            // Group 124 becomes HeatingType 1 and group 125 becomes 2; any other value gives 0.
+            switch (itemGroupId)
+            {
+                case 124:
+                    data.HeatingType = 1;
+                    break;
+                case 125:
+                    data.HeatingType = 2;
+                    break;
+            }
+
+            // protection from null in interop
+            if (data.Voltage == null) { data.Voltage = ""; }
+            if (data.FanMotorPower == null) { data.FanMotorPower = ""; }
+            if (data.Fuse == null) { data.Fuse = ""; }
+            if (data.FuseHeater == null) { data.FuseHeater = ""; }
+            if (data.InnerErrorMessage == null) { data.InnerErrorMessage = ""; }
+
+            GC.Collect();
+            return (int)errorCode;
+        }
+
+
+        /// <summary>
+        /// Fills eight octave bands and a total from an acoustic record; null leaves the arrays and
+        /// total as they were.
+        /// </summary>
+        protected static void SetAcuData(T_function_acoustic acu, AcousticFilter filter, ref double[] octaveData, ref double total)
+        {
+            if (acu == null)
+                return;
+
+            double[] dblSound;
+            // The returned array must hold at least nine values: eight bands followed by the total
+            // at index 8.
+            dblSound = acu.FrequencyBands(filter, AcousticBands.Octave, true, true);
+            // A new array is made each time, so the caller's array is replaced rather than written
+            // into.
+            octaveData = new double[8];
+            for (int i = 0; i < 8; i++)
+                octaveData[i] = dblSound[i];
+            total = dblSound[8];
+        }
+
+        /// <summary>
+        /// Shortcut for callers that only supply airflow, pressure and weighting. ItemVersion stays
+        /// at its default and the temperatures are not set. The speed control argument is not used,
+        /// and the return code is dropped.
+        /// </summary>
+        public static HRU_OUTPUT GetHRU(string itemNumber, double airFlowSupply, double airFlowExtract, double airPressureSupply, double airPressureExtract, int soundWeightingFilter, int speedControlType)
+        {
+            var input = new HRU_INPUT();
+            input.ItemNumber = itemNumber;
+            input.AirflowSupply = airFlowSupply;
+            input.AirflowExtract = airFlowExtract;
+            input.AirPressureSupply = airPressureSupply;
+            input.AirPressureExtract = airPressureExtract;
+            input.SoundWeightingFilter = soundWeightingFilter;
+
+            var output = new HRU_OUTPUT();
+
+            GetHeatRecoveryUnit(input, ref output);
+
+            return output;
+        }
+
+        /// <summary>
+        /// The returned error code is dropped; callers must read InnerErrorMessage and the
+        /// component codes.
+        /// </summary>
+        public static HRU_OUTPUT GetHRU(HRU_INPUT input)
+        {
+            var output = new HRU_OUTPUT();
+
+
+            GetHeatRecoveryUnit(input, ref output);
+
+            return output;
+        }
+
+        public static void PrintHRU_INPUT(ref HRU_INPUT input)
+        {
+            Console.WriteLine(input.ToString());
+        }
+
+        public static void PrintHRU_OUTPUT(ref HRU_OUTPUT output)
+        {
+            Console.WriteLine(output.ToString());
+        }
+    }
+}

@@ -1,0 +1,73 @@
+using System;
+using System.Collections;
+using core.res;
+using core.application;
+
+namespace core.res {
+
+	/// <summary>
+	/// Text taken from a resource id or another text, formatted with parameters that may themselves
+	/// be texts.
+	/// </summary>
+	public class GUIResourceString: IGUIText {
+
+		protected String m_ResourceId;
+
+		protected IGUIText m_Resource;
+
+		protected ArrayList m_Parameters;
+
+		public string ResourceId => m_ResourceId;
+
+		protected ArrayList Parameters => m_Parameters;
+
+		/// <summary>
+		/// Empty only when there is neither an id nor a wrapped text.
+		/// </summary>
+		public bool IsEmpty => (m_ResourceId == String.Empty || m_ResourceId == null) && m_Resource == null;
+
+		public static readonly GUIResourceString Empty = new GUIResourceString();
+
+		public GUIResourceString() {
+			m_Parameters = new ArrayList();
+		}
+
+		public GUIResourceString(string resId, params object[] parameters): this() {
+			m_ResourceId = resId;
+			m_Parameters.AddRange(parameters);
+		}
+
+		public GUIResourceString(IGUIText resource, params object[] parameters): this() {
+			m_Resource = resource;
+			m_Parameters.AddRange(parameters);
+		}
+ 
+		public String GetString(IGUITextResolver resolver) {
+			if (IsEmpty) return String.Empty;
+			string s;
+			try {
+				if(m_Resource!=null) s=m_Resource.GetString(resolver);
+				else s=application.CurrentApplication.Instance.GUITextManager.GetString(resolver.LanguageId,m_ResourceId);
+				if (m_Parameters!=null) {
+					for (int i=0; i<m_Parameters.Count; i++) {
+						object o=m_Parameters[i];
+						// Resolved parameters overwrite the stored ones, so later calls format
+						// with the first language's strings.
+						if (o is IGUIText) m_Parameters[i]=((IGUIText)o).GetString(resolver);
+					}
+					object[] pan=new object[m_Parameters.Count];
+					m_Parameters.CopyTo(pan);
+					s=String.Format(s,pan);
+				}
+			}
+			catch (Exception) {
+				s=String.Empty;
+			}
+			return s;
+		}
+	
+		public override string ToString() {
+			return TextResolver.Default.Str(this);
+		}
+	}
+}

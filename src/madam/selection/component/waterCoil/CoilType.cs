@@ -1,0 +1,10 @@
+namespace madam.selection.component.waterCoil
+{
+    public enum CoilType
+    {
+        Heater,
+        Cooler,
+        Evaporator,
+        Condenser
+    }
+}
