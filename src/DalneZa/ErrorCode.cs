@@ -1,6 +1,5 @@
 using core.application;
 using core.util;
-using core.util.log;
 
 
 namespace DalneZa

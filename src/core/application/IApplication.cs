@@ -9,7 +9,6 @@ namespace core.application
     using core.res;
     using core.system;
     using core.util;
-    using core.util.log;
 
     /// <summary>
     /// Application information and methods

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Runtime.Serialization;
 using core.db;
-using db.def;
 
 namespace db.table
 {

@@ -1,10 +1,8 @@
 using System;
 using System.Data;
 using System.Text;
-using IV = core.validation;
 using core.db;
 using core.res;
-using DB=db.SEA_IPQ.DB;
 
 namespace db.table
 {	

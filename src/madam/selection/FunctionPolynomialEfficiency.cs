@@ -1,11 +1,7 @@
 using System;
-using core.geom;
-using core.math;
 using madam.application;
 using madam.db;
 using madam.db.table;
-using madam.paper;
-using madam.render;
 
 namespace madam.selection
 {

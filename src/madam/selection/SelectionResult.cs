@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
 using db.table;
-using db.view;
 using madam.application;
-using madam.enums;
 using madam.selection.fan;
 using core.res;
-using SFlags=db.table.SelectionFlags;
 
 namespace madam.selection {
 	/// <summary>

@@ -1,9 +1,7 @@
 using core.util;
 using core.res;
-using core.input;
 using System.Collections;
 using System.Collections.Generic;
-using core.util.input;
 
 namespace madam.selection
 {

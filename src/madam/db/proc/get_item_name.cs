@@ -2,12 +2,10 @@ namespace madam.db.proc {
 	using System;
 	using System.Data.SqlTypes;
 	using core.db;
-	using core.db.proc;
 	using db.table;
 	using madam.db.table;
 	using madam.db.proc.result;
 	using core.util;
-	using core.util.db;
 	
 	//Stored Procedure wrapper class	
 	public class get_item_name : DBBaseObject {

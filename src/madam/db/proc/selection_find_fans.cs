@@ -2,7 +2,6 @@ using System.Globalization;
 
 using core.util;
 using core.db;
-using madam.db.enums;
 
 using madam.selection;
 

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using core;
 using core.db;
 using core.system;
-using core.data;
 using core.res;
 using db.table;
 

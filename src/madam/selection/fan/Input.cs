@@ -1,12 +1,9 @@
 using System;
 using db.table;
 using madam.db.proc;
-using madam.calculation;
 using core.util;
 using System.Collections;
 using core.res;
-using core.math;
-using db.soap.madam2;
 using core.db;
 
 namespace madam.selection.fan

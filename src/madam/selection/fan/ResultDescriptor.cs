@@ -2,7 +2,6 @@ using System;
 using System.Data.SqlTypes;
 using db.table;
 using core.util;
-using madam.file;
 using core.res;
 using madam.item;
 using System.Collections.Generic;

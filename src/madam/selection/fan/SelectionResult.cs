@@ -4,8 +4,6 @@ using db;
 using db.table;
 using madam.db;
 using madam.db.table;
-using db.view;
-using madam.enums;
 
 namespace madam.selection.fan {
 	/// <summary>

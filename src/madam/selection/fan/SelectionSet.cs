@@ -1,14 +1,9 @@
 using core;
 using core.application;
 using core.db;
-using core.doc;
 using core.res;
-using core.ui;
-using core.unit;
 using madam.application;
 using madam.db;
-using madam.paper;
-using madam.render;
 using madam.selection.common;
 using madam.selection.fan;
 using madam.item;

@@ -3,8 +3,6 @@ using db.table;
 using madam.db.proc;
 using core.util;
 using core.res;
-using core.math;
-using db.soap.madam2;
 
 namespace madam.selection.heatRecoveryUnit
 {

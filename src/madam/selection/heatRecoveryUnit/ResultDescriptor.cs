@@ -4,7 +4,6 @@ using System.Web.UI.WebControls;
 using System.Security.Cryptography;
 
 using core;
-using core.data;
 using core.res;
 using core.util;
 using core.web;

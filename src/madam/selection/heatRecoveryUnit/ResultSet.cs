@@ -1,5 +1,4 @@
 namespace madam.selection.heatRecoveryUnit {
-	using core.data;
 
 	public class ResultSet : SelectionResultSet {
 		public ResultSet(SelectionSet owner)

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using core.util;
-using madam.db.enums;
 using core.db;
 
 using madam.selection;

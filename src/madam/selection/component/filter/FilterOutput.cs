@@ -1,5 +1,4 @@
 using core;
-using core.data;
 using core.util;
 
 using db.table;

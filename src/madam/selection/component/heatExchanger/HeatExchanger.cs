@@ -1,4 +1,3 @@
-using core.logging;
 using core.util;
 
 using madam.selection.component;

@@ -5,7 +5,6 @@ using madam.selection;
 using madam.selection.component;
 using madam.selection.component.waterCoil;
 using core.system;
-using core.logging;
 using core.util;
 
 namespace madam.selection.component.waterCoil

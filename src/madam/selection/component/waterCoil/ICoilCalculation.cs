@@ -1,5 +1,4 @@
 using System;
-using core.logging;
 
 using madam.selection;
 

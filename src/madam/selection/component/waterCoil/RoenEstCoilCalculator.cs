@@ -1,14 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Web;
-using madam.core.component;
 using System.Text.RegularExpressions;
-using madam.core.application;
+using core.application;
 using core.util;
-using madam.selection.configuration;
-using core.datamodel.requests;
-using core.managers;
-using core.ui.app;
 using core.system;
 using madam.selection.component.waterCoil;
 
