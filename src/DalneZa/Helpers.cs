@@ -84,12 +84,9 @@ namespace DalneZa {
         }
 
         public static void PrintErrorCodes() {
-            // The printed numbers are positions in Enum.GetValues order, not necessarily the
-            // enum's underlying values.
-            int i = 0;
+            // Each code is printed with its own value, e.g. "10 = OK_WITH_WARNINGS".
             foreach(ErrorCode code in Enum.GetValues(typeof(ErrorCode))) {
-                Console.WriteLine(i + " = " + code.ToString());
-                i++;
+                Console.WriteLine((int)code + " = " + code.ToString());
             }
         }
 

@@ -5,7 +5,6 @@ using core.db.SQLite;
 using core.util;
 using db;
 using db.table;
-using db.view;
 using madam.application;
 using core;
 using core.application;
@@ -138,7 +137,7 @@ namespace DalneZa.selection_dll {
         #region IApplicationContext Members
 
 
-        public EventLog EventLog {
+        public core.util.EventLog EventLog {
             get { return new EventLog(); }
         }
 

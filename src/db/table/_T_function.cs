@@ -1,5 +1,6 @@
 namespace db.table {
 	/*      machine-generated         */
+    using core;
     using core.res;
 	using System.Data;
 	using System.Text;

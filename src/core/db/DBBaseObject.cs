@@ -1,0 +1,168 @@
+using System;
+using System.Data;
+using System.Globalization;
+
+namespace core.db
+{
+	/// <summary>
+	/// Base of the objects that stand for a table row or a stored procedure. It reaches the
+	/// database through its provider and builds SQL literals for the generated table classes.
+	/// </summary>
+	public abstract class DBBaseObject : IDataObject, ISIDBProvider
+	{
+		/// <summary>
+		/// Operation that Validate and the other hooks are called for.
+		/// </summary>
+		public enum ESqlOperationType
+		{
+			OP_INSERT,
+			OP_UPDATE,
+			OP_DELETE
+		}
+
+		protected string m_TableName;
+		protected ISIDBProvider m_DBProvider = null;
+
+		protected DBBaseObject(string table)
+		{
+			m_TableName = table;
+		}
+
+		protected DBBaseObject(ISIDBProvider provider, string table)
+		{
+			m_DBProvider = provider;
+			m_TableName = table;
+		}
+
+		/// <summary>
+		/// The provider this object reads and writes through. SIDB sets it on every object it
+		/// reads.
+		/// </summary>
+		public ISIDBProvider DBProvider
+		{
+			get { return m_DBProvider; }
+			set { m_DBProvider = value; }
+		}
+
+		/// <summary>
+		/// The database of the provider; an object without a provider has none and throws.
+		/// </summary>
+		public SIDB DB
+		{
+			get { return m_DBProvider.DB; }
+		}
+
+		/// <summary>
+		/// The connection belongs to the provider, which disposes it; the object holds nothing of
+		/// its own.
+		/// </summary>
+		public void Dispose()
+		{
+		}
+
+		public void Read(IDataReader reader)
+		{
+			Read(reader, 0);
+		}
+
+		/// <summary>
+		/// Fills the fields from the reader's current row, the first column at startColumn.
+		/// </summary>
+		public virtual void Read(IDataReader reader, int startColumn)
+		{
+		}
+
+		/// <summary>
+		/// Runs the query and reads its first row into this object; false when there is no row.
+		/// </summary>
+		protected bool LoadOnSql(string sql)
+		{
+			IDataReader reader = null;
+			try
+			{
+				reader = DB.GetDataReader(sql);
+				if (!reader.Read())
+					return false;
+				Read(reader);
+				return true;
+			}
+			finally
+			{
+				if (reader != null)
+					reader.Close();
+			}
+		}
+
+		/// <summary>
+		/// The id that a new row of the table takes: one above the highest id in use.
+		/// </summary>
+		protected int NextId
+		{
+			get { return DB.GetDBScalarInteger("SELECT MAX([id]) FROM [" + m_TableName + "]", true) + 1; }
+		}
+
+		#region SQL literals
+
+		public static string ToSql(int value)
+		{
+			return value.ToString(NumberFormatInfo.InvariantInfo);
+		}
+
+		public static string ToSql(short value)
+		{
+			return value.ToString(NumberFormatInfo.InvariantInfo);
+		}
+
+		/// <summary>
+		/// NaN and infinities have no SQL literal and become NULL.
+		/// </summary>
+		public static string ToSql(double value)
+		{
+			if (double.IsNaN(value) || double.IsInfinity(value))
+				return "NULL";
+			return value.ToString("R", NumberFormatInfo.InvariantInfo);
+		}
+
+		public static string ToSql(bool value)
+		{
+			return value ? "1" : "0";
+		}
+
+		public static string ToSql(string value)
+		{
+			return value == null ? "NULL" : ToSqlQuote(value);
+		}
+
+		/// <summary>
+		/// The literal for a value of any of the types above; enums give their number and dates
+		/// a quoted invariant text.
+		/// </summary>
+		public static string ToSql(object value)
+		{
+			if (value == null || value is DBNull)
+				return "NULL";
+			if (value is Enum)
+				return Convert.ToInt64(value).ToString(NumberFormatInfo.InvariantInfo);
+			if (value is DateTime)
+				return ToSqlQuote(((DateTime)value).ToString("yyyy-MM-dd HH:mm:ss.fff", CultureInfo.InvariantCulture));
+			if (value is bool)
+				return ToSql((bool)value);
+			if (value is double || value is float || value is decimal)
+				return ToSql(Convert.ToDouble(value, CultureInfo.InvariantCulture));
+			if (value is IFormattable)
+				return ((IFormattable)value).ToString(null, CultureInfo.InvariantCulture);
+			return ToSqlQuote(value.ToString());
+		}
+
+		/// <summary>
+		/// The text as a quoted SQL string, with each quote inside it doubled: O'Neil gives
+		/// 'O''Neil'.
+		/// </summary>
+		public static string ToSqlQuote(string value)
+		{
+			return "'" + (value ?? string.Empty).Replace("'", "''") + "'";
+		}
+
+		#endregion
+	}
+}
