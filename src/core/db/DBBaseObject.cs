@@ -94,6 +94,30 @@ namespace core.db
 		}
 
 		/// <summary>
+		/// Runs the query with the values as its parameters @p0, @p1, ... and reads its first row
+		/// into this object; false when there is no row.
+		/// </summary>
+		protected bool LoadOnSql(string sql, params object[] values)
+		{
+			IDbCommand command = DB.DBConnection.CreateCommand();
+			command.CommandText = sql;
+			for (int i = 0; i < values.Length; i++)
+			{
+				IDbDataParameter parameter = command.CreateParameter();
+				parameter.ParameterName = "@p" + i;
+				parameter.Value = values[i];
+				command.Parameters.Add(parameter);
+			}
+			using (IDataReader reader = command.ExecuteReader())
+			{
+				if (!reader.Read())
+					return false;
+				Read(reader);
+				return true;
+			}
+		}
+
+		/// <summary>
 		/// The id that a new row of the table takes: one above the highest id in use.
 		/// </summary>
 		protected int NextId

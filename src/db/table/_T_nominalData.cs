@@ -601,32 +601,31 @@ namespace db.table
 		public override void Read(System.Data.IDataReader reader, int startColumn)
 		{
 
-			// Ordinals assume SELECT * returns the columns in this order starting at startColumn,
-			// but voltageText sits at position 3 in the column list, so from phase onward each
-			// field gets the value of the column before its own name.
+			// Ordinals follow the column list from startColumn. voltageText, at position 3, has no
+			// field, so it is skipped and phase is read from position 4.
 			f_item_id	= reader.GetInt32(	startColumn + 0 );
 			f_version_id	= reader.GetInt32(	startColumn + 1 );
 			// GetValue returns DBNull for a NULL column, which is why these fields are typed
 			// object.
 			f_voltage	= reader.GetValue(	startColumn + 2 );
-			f_phase	= reader.GetValue(	startColumn + 3 );
-			f_frequency	= reader.GetValue(	startColumn + 4 );
-			f_weight	= reader.GetValue(	startColumn + 5 );
-			f_enclosure	= reader.GetValue(	startColumn + 6 );
-			f_insulation	= reader.GetValue(	startColumn + 7 );
-			f_capacitor	= reader.GetValue(	startColumn + 8 );
-			f_power	= reader.GetValue(	startColumn + 9 );
-			f_current	= reader.GetValue(	startColumn + 10 );
-			f_rpm	= reader.GetValue(	startColumn + 11 );
-			f_max_air_flow	= reader.GetValue(	startColumn + 12 );
-			f_sound_pressure_level	= reader.GetValue(	startColumn + 13 );
-			f_max_air_temp	= reader.GetValue(	startColumn + 14 );
-			f_min_air_flow	= reader.GetValue(	startColumn + 15 );
-			f_fan_motor_power	= reader.GetValue(	startColumn + 16 );
-			f_electric_heating_power	= reader.GetValue(	startColumn + 17 );
-			f_fuse	= reader.GetValue(	startColumn + 18 );
-			f_heating_power	= reader.GetValue(	startColumn + 19 );
-			f_fuse_heater	= reader.GetValue(	startColumn + 20 );
+			f_phase	= reader.GetValue(	startColumn + 4 );
+			f_frequency	= reader.GetValue(	startColumn + 5 );
+			f_weight	= reader.GetValue(	startColumn + 6 );
+			f_enclosure	= reader.GetValue(	startColumn + 7 );
+			f_insulation	= reader.GetValue(	startColumn + 8 );
+			f_capacitor	= reader.GetValue(	startColumn + 9 );
+			f_power	= reader.GetValue(	startColumn + 10 );
+			f_current	= reader.GetValue(	startColumn + 11 );
+			f_rpm	= reader.GetValue(	startColumn + 12 );
+			f_max_air_flow	= reader.GetValue(	startColumn + 13 );
+			f_sound_pressure_level	= reader.GetValue(	startColumn + 14 );
+			f_max_air_temp	= reader.GetValue(	startColumn + 15 );
+			f_min_air_flow	= reader.GetValue(	startColumn + 16 );
+			f_fan_motor_power	= reader.GetValue(	startColumn + 17 );
+			f_electric_heating_power	= reader.GetValue(	startColumn + 18 );
+			f_fuse	= reader.GetValue(	startColumn + 19 );
+			f_heating_power	= reader.GetValue(	startColumn + 20 );
+			f_fuse_heater	= reader.GetValue(	startColumn + 21 );
 
 		}
 		

@@ -8,7 +8,7 @@ namespace madam.db.table
 	/// Data object for long translated text from T_rs_long
 	/// </summary>
 	/// <seealso cref="DBBaseObject"/>
-	public class T_rs_long : db.table._T_rs_long
+	public class T_rs_long : global::db.table._T_rs_long
 	{
 		public T_rs_long(ISIDBProvider provider): base(provider)
 		{}
