@@ -394,15 +394,15 @@ namespace madam.db.table
 				AcuType acuType2;
 				T_function.GetReferenceType(this.m_AcousticData, t_function_curve.direction, out eRef, out acuType, out acuType2);
 				List<T_function_acoustic> list = new List<T_function_acoustic>();
-				k<T_function_curve, double>[] array = new k<T_function_curve, double>[]
+				var array = new[]
 				{
-					new k<T_function_curve, double>(curve1, num),
-					new k<T_function_curve, double>(curve2, num2)
+					new { curve = curve1, x = num },
+					new { curve = curve2, x = num2 }
 				};
-				k<T_function_curve, double>[] array2 = array;
+				var array2 = array;
 				for (int i = 0; i < array2.Length; i++)
 				{
-					k<T_function_curve, double> point = array2[i];
+					var point = array2[i];
 					List<T_function_acoustic> acoustics = this.GetAcoustics(point.curve.direction, eRef, point.curve.identifier);
 					T_function_polynomial polynomial3 = point.curve.GetPolynomial(PolyType.Speed);
 					// If either end has no reference-side acoustics or no speed polynomial, the

@@ -18,7 +18,7 @@ namespace madam.selection.fan {
 		/// Releases the provider that PrepareCandidateList creates; Calculate needs it, so it must
 		/// run between those two steps.
 		/// </summary>
-		protected override void PostProcessResults(List<SelectionResult> resultList) {
+		protected override void PostProcessResults(List<madam.selection.SelectionResult> resultList) {
 			m_FunctionProvider = null;
 		}
 
@@ -53,7 +53,7 @@ namespace madam.selection.fan {
 		/// Loads all candidate functions in one batch before the loop; a candidate with no function
 		/// is skipped.
 		/// </summary>
-		protected override List<SelectionResult> Calculate(List<IPreSelectionData> candidateList) {
+		protected override List<madam.selection.SelectionResult> Calculate(List<IPreSelectionData> candidateList) {
 			
 			ResultSet resultSet = new ResultSet(m_SelectionSet as SelectionSet);
 			Input selectionInput = (Input)m_SelectionSet.Input;

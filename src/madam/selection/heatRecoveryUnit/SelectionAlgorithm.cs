@@ -128,11 +128,11 @@ namespace madam.selection.heatRecoveryUnit
 
 			calc.Method = DefaultMethod;
 
-			setpoint[db.table.FunctionDirection.AhuSupply, FunctionPointDataType.Flow] = input.AirFlowSupply;
-			setpoint[db.table.FunctionDirection.AhuSupply, FunctionPointDataType.Pressure] = input.AirPressureSupply;
+			setpoint[global::db.table.FunctionDirection.AhuSupply, FunctionPointDataType.Flow] = input.AirFlowSupply;
+			setpoint[global::db.table.FunctionDirection.AhuSupply, FunctionPointDataType.Pressure] = input.AirPressureSupply;
 
-			setpoint[db.table.FunctionDirection.AhuExhaust, FunctionPointDataType.Flow] = input.AirFlowExtract;
-			setpoint[db.table.FunctionDirection.AhuExhaust, FunctionPointDataType.Pressure] = input.AirPressureExtract;
+			setpoint[global::db.table.FunctionDirection.AhuExhaust, FunctionPointDataType.Flow] = input.AirFlowExtract;
+			setpoint[global::db.table.FunctionDirection.AhuExhaust, FunctionPointDataType.Pressure] = input.AirPressureExtract;
 
 			// Current and efficiency are not needed for ranking, so they are left out of the work
 			// point calculation.
@@ -141,7 +141,7 @@ namespace madam.selection.heatRecoveryUnit
 
             // With the default tolerances, tolerance is 1.00 and tolerance2 is 1.15.
             double tolerance = (100 - UnderSizeTolerance) / 100d;
-            double tolerance2 = (100 + OverSizeTolerance) / 100d;
+            double tolerance2 = (100d + OverSizeTolerance) / 100d;
 
 			foreach (SelectionFindHeatRecoveryUnit p in candidateList)
 			{
@@ -155,18 +155,18 @@ namespace madam.selection.heatRecoveryUnit
                 // Units with electronic fans run on a continuous curve, while the others are
                 // limited to stepwise speeds.
                 if (p.electronic)
-                    calc.Mode = CalculationMode.Continuous;
+                    calc.Mode = CalculationMode.Stepless;
                 else
-                    calc.Mode = CalculationMode.Stepwise;
+                    calc.Mode = CalculationMode.Step;
 				AHUSetpoint workPoint = new AHUSetpoint();
 				calc.CalculateWorkPoint(setpoint, workPoint);
                 calc.CalculateSound(workPoint);
 
-				double f1sup = workPoint[db.table.FunctionDirection.AhuSupply, FunctionPointDataType.Flow];
-				double f2ext = workPoint[db.table.FunctionDirection.AhuExhaust, FunctionPointDataType.Flow];
+				double f1sup = workPoint[global::db.table.FunctionDirection.AhuSupply, FunctionPointDataType.Flow];
+				double f2ext = workPoint[global::db.table.FunctionDirection.AhuExhaust, FunctionPointDataType.Flow];
 
-				double p1sup = workPoint[db.table.FunctionDirection.AhuSupply, FunctionPointDataType.Pressure];
-				double p2ext = workPoint[db.table.FunctionDirection.AhuExhaust, FunctionPointDataType.Pressure];
+				double p1sup = workPoint[global::db.table.FunctionDirection.AhuSupply, FunctionPointDataType.Pressure];
+				double p2ext = workPoint[global::db.table.FunctionDirection.AhuExhaust, FunctionPointDataType.Pressure];
 
                 // Worked example: with 1000 requested and 1100 achieved, lowestflow is 1.10 and
                 // the unit is kept. At 980 it drops below 1.00 and is rejected.
@@ -230,7 +230,7 @@ namespace madam.selection.heatRecoveryUnit
 					}
 
                     //Here we take the SFP
-                    CleanSFP = workPoint[db.table.FunctionDirection.AhuSupply, FunctionPointDataType.Sfp];
+                    CleanSFP = workPoint[global::db.table.FunctionDirection.AhuSupply, FunctionPointDataType.Sfp];
 
 					// calculate new supply and extract pressure if user 
 					// have selected higher pressure drop than calculated here 
@@ -244,13 +244,13 @@ namespace madam.selection.heatRecoveryUnit
 					// the shared setpoint with the raised pressures.
 					if (unitSupplyPd > 0 && unitExtractPd > 0)
 					{
-						setpoint[db.table.FunctionDirection.AhuSupply, FunctionPointDataType.Pressure] = input.AirPressureSupply + unitSupplyPd;
-						setpoint[db.table.FunctionDirection.AhuExhaust, FunctionPointDataType.Pressure] = input.AirPressureExtract + unitExtractPd;
+						setpoint[global::db.table.FunctionDirection.AhuSupply, FunctionPointDataType.Pressure] = input.AirPressureSupply + unitSupplyPd;
+						setpoint[global::db.table.FunctionDirection.AhuExhaust, FunctionPointDataType.Pressure] = input.AirPressureExtract + unitExtractPd;
 						workPoint = new AHUSetpoint();
 						calc.CalculateWorkPoint(setpoint, workPoint);
 						calc.CalculateSound(workPoint);
-						p1sup = workPoint[db.table.FunctionDirection.AhuSupply, FunctionPointDataType.Pressure];
-						p2ext = workPoint[db.table.FunctionDirection.AhuExhaust, FunctionPointDataType.Pressure];
+						p1sup = workPoint[global::db.table.FunctionDirection.AhuSupply, FunctionPointDataType.Pressure];
+						p2ext = workPoint[global::db.table.FunctionDirection.AhuExhaust, FunctionPointDataType.Pressure];
 
 						// if work point is changed significally or can not be calculated, remove result
 						if (p1sup - unitSupplyPd < 0 || p2ext - unitExtractPd < 0)
@@ -528,13 +528,13 @@ namespace madam.selection.heatRecoveryUnit
             else if (componentResult == ComponentCalculationStatus.Warning || componentResult == ComponentCalculationStatus.Error)
             {
                 // A warning code is returned only if it matches a defined ComponentErrorCode. An
-                // unknown code yields UnknownError for errors and Ok for warnings.
+                // unknown code yields InternalError for errors and Ok for warnings.
                 Array values = Enum.GetValues(typeof(ComponentErrorCode));
                 foreach (Object value in values)
                     if ((int)value == componentResult.WarningCode)
                         return (ComponentErrorCode)componentResult.WarningCode;
 
-                return (componentResult == ComponentCalculationStatus.Error ? ComponentErrorCode.UnknownError : ComponentErrorCode.Ok);
+                return (componentResult == ComponentCalculationStatus.Error ? ComponentErrorCode.InternalError : ComponentErrorCode.Ok);
             }
             return ComponentErrorCode.Ok;
         }

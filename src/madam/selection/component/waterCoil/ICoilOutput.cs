@@ -29,6 +29,7 @@ namespace madam.selection.component.waterCoil
         /// </summary>
         double CoilAirPressureDrop
         {
+            get;
             set;
         }
         /// <summary>
