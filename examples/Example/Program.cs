@@ -1,5 +1,6 @@
 using System;
 using DalneZa;
+using DalneZa.heatRecoveryUnit;
 
 namespace Example
 {
@@ -23,6 +24,31 @@ namespace Example
 			Console.WriteLine("VersionID(105) = " + Helpers.VersionID(105));
 			Console.WriteLine("Error codes:");
 			Helpers.PrintErrorCodes();
+
+			NOMINAL_DATA nominal = new NOMINAL_DATA();
+			code = SelectionAlgorithm.GetHeatRecoveryUnitNominalData("4853", 0, ref nominal);
+			Console.WriteLine("HeatRecoveryUnitNominalData(\"4853\"): " + code + ", " + nominal.Voltage + " V, " + nominal.Frequency
+				+ " Hz, phase " + nominal.Phase + ", heater " + nominal.HeatingPower + " W, fans " + nominal.FanMotorPower
+				+ " W, fuse " + nominal.Fuse + " A, heater fuse " + nominal.FuseHeater + " A, " + nominal.Weight
+				+ " kg, heating type " + nominal.HeatingType);
+
+			HRU_INPUT input = new HRU_INPUT();
+			HRU_INPUT.Init(ref input);
+			input.ItemNumber = "4853";
+			input.AirflowSupply = 300;
+			input.AirflowExtract = 300;
+			input.AirPressureSupply = 150;
+			input.AirPressureExtract = 150;
+			input.SoundWeightingFilter = 1;
+			input.AirTemperatureWinterFresh = -10;
+			input.AirRelativeHumidityWinterFresh = 80;
+			input.AirTemperatureWinterExtract = 22;
+			input.AirRelativeHumidityWinterExtract = 30;
+			SelectionAlgorithm.PrintHRU_INPUT(ref input);
+			HRU_OUTPUT output = new HRU_OUTPUT();
+			code = SelectionAlgorithm.GetHeatRecoveryUnit(input, ref output);
+			Console.WriteLine("HeatRecoveryUnitWorkingPointData(\"4853\", 300 l/s, 150 Pa): " + code);
+			SelectionAlgorithm.PrintHRU_OUTPUT(ref output);
 		}
 	}
 }

@@ -12,7 +12,6 @@ using DalneZa.selection_dll.errors;
 using madam.selection.common;
 using System.Diagnostics;
 using core.application;
-using db = global::db;
 
 namespace DalneZa.heatRecoveryUnit
 {
@@ -44,7 +43,7 @@ namespace DalneZa.heatRecoveryUnit
                 throw new CustomSqliteException("Item does not exist in database!", SqliteErrorNum.Empty);
 
             if (item_id == -2)
-                throw new CustomSqliteException("Couldn't open database file in: " + Helpers.GetExecutingAssemblyPath + "\\", SqliteErrorNum.Empty);
+                throw new CustomSqliteException("Couldn't open database file in: " + Helpers.GetExecutingAssemblyPath + "\\", SqliteErrorNum.CantOpen);
         }
 
         /// <summary>
@@ -59,6 +58,7 @@ namespace DalneZa.heatRecoveryUnit
             var preSelectionData = new SelectionFindHeatRecoveryUnit();
 
             preSelectionData.item_id = item_id;
+            preSelectionData.item_number = item_number;
 
             if (preSelectionData.item_id != 0)
             {
@@ -135,7 +135,7 @@ namespace DalneZa.heatRecoveryUnit
 
             var selectionApplication = (SelectionApplication)CurrentApplication.Instance;
             var selectionSet = new madam.selection.heatRecoveryUnit.SelectionSet(selectionApplication);
-            DalneZa.selection_dll.errors.ErrorCode errorCode = DalneZa.selection_dll.errors.ErrorCode.ALL_OK;
+            DalneZa.ErrorCode errorCode = DalneZa.ErrorCode.ALL_OK;
             output.InnerErrorMessage = "";
 
             try
@@ -248,10 +248,13 @@ namespace DalneZa.heatRecoveryUnit
             }
             catch (CustomSqliteException ex)
             {
-                // Raised by the constructor for both -1 and -2, so a database that cannot be
-                // opened is also reported as ITEM_NOT_FOUND here.
+                // Raised by the constructor: -1 as Empty (ITEM_NOT_FOUND), -2 as CantOpen
+                // (DATABASE_ERROR).
                 if (ex.ErrorNum == SqliteErrorNum.Empty)
                     errorCode = ErrorCode.ITEM_NOT_FOUND;
+
+                if (ex.ErrorNum == SqliteErrorNum.CantOpen)
+                    errorCode = ErrorCode.DATABASE_ERROR;
 
                 output.InnerErrorMessage = ex.Message;
             }
@@ -506,7 +509,7 @@ namespace DalneZa.heatRecoveryUnit
 
             int itemId = 0;
             int itemGroupId = 0;
-            DalneZa.selection_dll.errors.ErrorCode errorCode = DalneZa.selection_dll.errors.ErrorCode.ALL_OK;
+            DalneZa.ErrorCode errorCode = DalneZa.ErrorCode.ALL_OK;
             data.InnerErrorMessage = "";
 
             try
@@ -528,7 +531,7 @@ namespace DalneZa.heatRecoveryUnit
                         throw new CustomSqliteException("Item does not exist in database!", SqliteErrorNum.Empty);
 
                     if (itemId == -2)
-                        throw new CustomSqliteException("Couldn't open database file in: " + Helpers.GetExecutingAssemblyPath + "\\", SqliteErrorNum.Empty);
+                        throw new CustomSqliteException("Couldn't open database file in: " + Helpers.GetExecutingAssemblyPath + "\\", SqliteErrorNum.CantOpen);
 
                 }
             }
@@ -548,7 +551,7 @@ namespace DalneZa.heatRecoveryUnit
                 }
                 else
                 {
-                    errorCode = DalneZa.selection_dll.errors.ErrorCode.OTHER_ERROR;
+                    errorCode = DalneZa.ErrorCode.OTHER_ERROR;
 
                     if (ex.InnerException != null)
                         data.InnerErrorMessage = ex.InnerException.Message;
@@ -559,10 +562,10 @@ namespace DalneZa.heatRecoveryUnit
             catch (CustomSqliteException ex)
             {
                 if (ex.ErrorNum == SqliteErrorNum.Empty)
-                    errorCode = DalneZa.selection_dll.errors.ErrorCode.ITEM_NOT_FOUND;
+                    errorCode = DalneZa.ErrorCode.ITEM_NOT_FOUND;
 
                 if (ex.ErrorNum == SqliteErrorNum.CantOpen)
-                    errorCode = DalneZa.selection_dll.errors.ErrorCode.DATABASE_ERROR;
+                    errorCode = DalneZa.ErrorCode.DATABASE_ERROR;
 
                 data.InnerErrorMessage = ex.Message;
             }
