@@ -14,8 +14,11 @@ namespace madam.selection.component
 		public readonly string Message;
 		public readonly int WarningCode;
 
+		/// <summary>
+		/// A result without a code of its own (WarningCode -1).
+		/// </summary>
 		public ComponentCalculationResult(ComponentCalculationStatus status, string message)
-			: this(status, message, 0)
+			: this(status, message, -1)
 		{
 		}
 

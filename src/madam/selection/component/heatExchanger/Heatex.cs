@@ -223,7 +223,7 @@ namespace madam.selection.component.heatExchanger
 				// exceed saturation at the outlet temperature.
 				output.AirRelativeHumiditySupply = Math.Min(Thermodynamics.AbsoluteToRelativeHumidity(ph.ColdAirTemperatureOut, ph.InletAirPressure, ph.ColdAirAbsoluteMoistureOut) * 100.0, 100.0);
 				output.AirRelativeHumidityExhaust = Math.Min(Thermodynamics.AbsoluteToRelativeHumidity(ph.WarmAirTemperatureOut, ph.InletAirPressure, ph.WarmAirAbsoluteMoistureOut) * 100.0, 100.0);
-				output.ExchangerTransferredPower = Math.Abs(ph.SensiblePower / 1000.0);
+				output.ExchangerTransferredPower = Math.Abs(ph.SensiblePower / 1000.0) * numberOfComps;
 				// Condensate is multiplied by 60 for output, for example 0.01 becomes 0.6.
 				output.ExchangerCondensate = ph.Condensate * 60.0;
 				output.ExchangerType = ExchangerType.Plate;
