@@ -25,12 +25,15 @@ namespace Example
 			Console.WriteLine("Error codes:");
 			Helpers.PrintErrorCodes();
 
-			NOMINAL_DATA nominal = new NOMINAL_DATA();
-			code = SelectionAlgorithm.GetHeatRecoveryUnitNominalData("4853", 0, ref nominal);
-			Console.WriteLine("HeatRecoveryUnitNominalData(\"4853\"): " + code + ", " + nominal.Voltage + " V, " + nominal.Frequency
-				+ " Hz, phase " + nominal.Phase + ", heater " + nominal.HeatingPower + " W, fans " + nominal.FanMotorPower
-				+ " W, fuse " + nominal.Fuse + " A, heater fuse " + nominal.FuseHeater + " A, " + nominal.Weight
-				+ " kg, heating type " + nominal.HeatingType);
+			foreach (string itemNumber in new[] { "4853", "HRU-600" })
+			{
+				NOMINAL_DATA nominal = new NOMINAL_DATA();
+				code = SelectionAlgorithm.GetHeatRecoveryUnitNominalData(itemNumber, 0, ref nominal);
+				Console.WriteLine("HeatRecoveryUnitNominalData(\"" + itemNumber + "\"): " + code + ", " + nominal.Voltage + " V, "
+					+ nominal.Frequency + " Hz, phase " + nominal.Phase + ", heater " + nominal.HeatingPower + " W, fans "
+					+ nominal.FanMotorPower + " W, fuse " + nominal.Fuse + " A, heater fuse " + nominal.FuseHeater + " A, "
+					+ nominal.Weight + " kg, heating type " + nominal.HeatingType);
+			}
 
 			HRU_INPUT input = new HRU_INPUT();
 			HRU_INPUT.Init(ref input);
@@ -44,11 +47,36 @@ namespace Example
 			input.AirRelativeHumidityWinterFresh = 80;
 			input.AirTemperatureWinterExtract = 22;
 			input.AirRelativeHumidityWinterExtract = 30;
+			input.AirTemperatureSummerFresh = 28;
+			input.AirRelativeHumiditySummerFresh = 45;
+			input.AirTemperatureSummerExtract = 24;
+			input.AirRelativeHumiditySummerExtract = 50;
+			input.CoilFluidTemperatureIn = 60;
+			input.CoilFluidTemperatureOut = 40;
 			SelectionAlgorithm.PrintHRU_INPUT(ref input);
 			HRU_OUTPUT output = new HRU_OUTPUT();
 			code = SelectionAlgorithm.GetHeatRecoveryUnit(input, ref output);
-			Console.WriteLine("HeatRecoveryUnitWorkingPointData(\"4853\", 300 l/s, 150 Pa): " + code);
+			Console.WriteLine("HeatRecoveryUnitWorkingPointData(\"4853\"): " + code);
 			SelectionAlgorithm.PrintHRU_OUTPUT(ref output);
+
+			// The same duty for the other units: an exchanger of each kind, two exchangers, a
+			// versioned unit with an electric heater and the two hot water coils.
+			foreach (string itemNumber in new[] { "HRU-200", "HRU-300", "HRU-400", "HRU-500", "HRU-600", "HRU-700" })
+			{
+				input.ItemNumber = itemNumber;
+				input.ItemVersion = itemNumber == "HRU-500" ? 2 : 0;
+				output = new HRU_OUTPUT();
+				code = SelectionAlgorithm.GetHeatRecoveryUnit(input, ref output);
+				Console.WriteLine("HeatRecoveryUnitWorkingPointData(\"" + itemNumber + "\"): " + code
+					+ "; " + output.AirflowSupply + " l/s at " + Math.Round(output.AirPressureSupply) + " Pa, SFP " + Math.Round(output.SFP, 2)
+					+ "; " + output.ExchangerType + " exchanger (code " + output.ExchangerErrorCode + ") "
+					+ Math.Round(output.ExchangerRecoveryEfficiencyWinter, 1) + " % winter, "
+					+ Math.Round(output.ExchangerTransferredPowerWinter, 2) + " kW, "
+					+ Math.Round(output.ExchangerPressureDropSupplyWinter) + " Pa"
+					+ "; heater " + Math.Round(output.ElectricHeaterPowerOutput) + " W to " + Math.Round(output.ElectricHeaterAirTemperatureOut, 1)
+					+ " °C (code " + output.ElectricHeaterErrorCode + "); coil code " + output.CoilErrorCode
+					+ "; " + output.InnerErrorMessage);
+			}
 		}
 	}
 }

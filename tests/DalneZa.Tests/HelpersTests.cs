@@ -9,7 +9,7 @@ namespace DalneZa.Tests
 		[Fact]
 		public void ItemLookupsFindItemsByNumberAndVersion()
 		{
-			Assert.Equal(new[] { "4853", "HRU-200", "HRU-300", "HRU-400", "HRU-500" }, Helpers.ItemNumbers());
+			Assert.Equal(new[] { "4853", "HRU-200", "HRU-300", "HRU-400", "HRU-500", "HRU-600", "HRU-700" }, Helpers.ItemNumbers());
 			Assert.Equal(105, Helpers.ItemID("HRU-500", 2));
 			Assert.Equal(-1, Helpers.ItemID("HRU-500", 7));
 			Assert.Equal(-1, Helpers.ItemID("NO-SUCH-ITEM", 0));

@@ -34,7 +34,7 @@ namespace DalneZa.Tests
 		{
 			NOMINAL_DATA data;
 
-			NominalData("HRU-200", 0, out data);
+			NominalData("HRU-600", 0, out data);
 			Assert.Equal(2, data.HeatingType);
 			Assert.Equal("3N", data.Phase);
 			NominalData("HRU-400", 0, out data);

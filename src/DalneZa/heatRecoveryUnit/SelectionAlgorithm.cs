@@ -89,9 +89,9 @@ namespace DalneZa.heatRecoveryUnit
                     preSelectionData.heatingName = "Electric";
                 }
 
-                // Only an exact version match is read here, and when no row exists the electric
-                // fields keep their defaults.
-                reult = m_SelectionSet.ApplicationContext.DB.GetReaderData(string.Format("SELECT electric_heating_power, voltage, phase FROM nominalData WHERE item_id={0} AND version_id={1}", preSelectionData.item_id, preSelectionData.version_id));
+                // Version 0 rows count for every version, as for the groups above; when no row
+                // exists the electric fields keep their defaults.
+                reult = m_SelectionSet.ApplicationContext.DB.GetReaderData(string.Format("SELECT electric_heating_power, voltage, phase FROM nominalData WHERE item_id={0} AND version_id IN(0,{1})", preSelectionData.item_id, preSelectionData.version_id));
 
                 if (reult.Count > 0)
                 {

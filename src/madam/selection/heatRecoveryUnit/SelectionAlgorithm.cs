@@ -389,10 +389,10 @@ namespace madam.selection.heatRecoveryUnit
 
 								// Despite its name, this value is a mass flow in kg/s: the airflow
 								// divided by 1000 times the density. For 1000 l/s at 1.2 kg/m3 it
-								// gives 1.2 kg/s.
+								// gives 1.2 kg/s. The density takes the humidity as a fraction.
 								double densityOfAir =
 									result.WorkSupplyAirFlow / 1000 *
-									Thermodynamics.MoistAirDensity(calcAirTemp, input.ExternalPressure, result.AirRelativeHumiditySupply);
+									Thermodynamics.MoistAirDensity(calcAirTemp, input.ExternalPressure, result.AirRelativeHumiditySupply / 100.0);
 
 								// Uses a specific heat of 1005 J/(kg·K). For example, 3000 W over
 								// 1.2 kg/s gives a rise of about 2.5 K.
