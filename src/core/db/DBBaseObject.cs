@@ -158,21 +158,15 @@ namespace core.db
 		}
 
 		/// <summary>
-		/// The literal for a value of any of the types above; enums give their number and dates
-		/// a quoted invariant text.
+		/// The literal for a value as a reader gives it: a number in invariant form, otherwise the
+		/// quoted text.
 		/// </summary>
 		public static string ToSql(object value)
 		{
 			if (value == null || value is DBNull)
 				return "NULL";
-			if (value is Enum)
-				return Convert.ToInt64(value).ToString(NumberFormatInfo.InvariantInfo);
-			if (value is DateTime)
-				return ToSqlQuote(((DateTime)value).ToString("yyyy-MM-dd HH:mm:ss.fff", CultureInfo.InvariantCulture));
-			if (value is bool)
-				return ToSql((bool)value);
-			if (value is double || value is float || value is decimal)
-				return ToSql(Convert.ToDouble(value, CultureInfo.InvariantCulture));
+			if (value is double)
+				return ToSql((double)value);
 			if (value is IFormattable)
 				return ((IFormattable)value).ToString(null, CultureInfo.InvariantCulture);
 			return ToSqlQuote(value.ToString());

@@ -27,11 +27,6 @@ namespace madam.selection
 			get { return m_Owner; }
 		}
 
-		public ReportDescriptor Descriptor
-		{
-			get { return m_Descriptor; }
-		}
-
 		/// <summary>
 		/// Adds the result and makes this set its owner.
 		/// </summary>
