@@ -135,7 +135,7 @@ void GET_CALCULATION(uint8_t *b1, uint8_t *b2, double *in, const char *type,
     out[28] = xc2;
     out[29] = mdw * (enthalpy(tw, xw) - enthalpy(tw2, xw2));  /* given by the warm side */
     out[30] = cc * (tc2 - tc);                                 /* taken by the cold side */
-    out[31] = (condw + condc) * 60.0;                          /* kg/min */
+    out[31] = (condw + condc) * 1000.0;                        /* g/s */
     out[32] = effw;
     out[33] = effc;
     out[34] = dew_point(xw, p);

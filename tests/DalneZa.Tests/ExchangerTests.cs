@@ -48,18 +48,29 @@ namespace DalneZa.Tests
 			return output;
 		}
 
+		/// <summary>
+		/// Checks the winter condensate, g/min, against the water that the extract air loses in
+		/// the exchanger, within a factor of two.
+		/// </summary>
+		private static void CondensateIsWaterLostByExtract(HRU_OUTPUT output)
+		{
+			double inlet = madam.selection.Thermodynamics.RelativeToAbsoluteHumidity(22, 101325, 0.3);
+			double outlet = madam.selection.Thermodynamics.RelativeToAbsoluteHumidity(output.ExchangerTemperatureExtractWinter, 101325,
+				output.ExchangerAirRelativeHumidityExtractWinter / 100);
+			double water = 0.3 * madam.selection.Thermodynamics.MoistAirDensity(22, 101325, 0.3) * (inlet - outlet) * 1000 * 60;
+			Assert.InRange(output.ExchangerCondensateWinter, water / 2, water * 2);
+		}
+
 		[Fact]
 		public void PlateExchanger()
 		{
-			HRU_OUTPUT output = Exchanger("4853", ExchangerType.Plate);
-
-			Assert.True(output.ExchangerCondensateWinter > 0);
+			CondensateIsWaterLostByExtract(Exchanger("4853", ExchangerType.Plate));
 		}
 
 		[Fact]
 		public void CrossFlowExchanger()
 		{
-			Exchanger("HRU-200", ExchangerType.Plate);
+			CondensateIsWaterLostByExtract(Exchanger("HRU-200", ExchangerType.Plate));
 		}
 
 		[Fact]
