@@ -4,6 +4,7 @@
  * CreateThread, WaitForSingleObject, TerminateThread and CloseHandle, done with dlopen/dlsym and
  * pthreads. DalneZa.dll.config maps Kernel32.dll to it.
  */
+#define _GNU_SOURCE
 #include <dlfcn.h>
 #include <errno.h>
 #include <pthread.h>
