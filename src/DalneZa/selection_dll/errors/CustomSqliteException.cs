@@ -12,6 +12,7 @@ namespace DalneZa.selection_dll.errors
         }
 
         public CustomSqliteException(string message)
+            : base(message)
         {
             Message = message;
         }
@@ -21,6 +22,7 @@ namespace DalneZa.selection_dll.errors
         /// default value.
         /// </summary>
         public CustomSqliteException(string message, SqliteErrorNum errorNum)
+            : base(message)
         {
             Message = message;
             ErrorNum = errorNum;
