@@ -188,6 +188,8 @@ namespace DalneZa.heatRecoveryUnit
                         errorMessage += "Winter: " + output.InnerErrorMessage;
                     if (errCode == 4)
                         errorCode = ErrorCode.ITEM_OUT_OF_WORKING_RANGE;
+                    if (errCode == 5)
+                        errorCode = ErrorCode.OTHER_ERROR;
                 }
                 if (input.IsSummerTemperatureValid)
                 {
@@ -203,20 +205,22 @@ namespace DalneZa.heatRecoveryUnit
                 {
                     errorMessage += "Invalid input (temperatures)";
                     errCode = SelectionSearch(hruSelection, selectionSet, input, ref output, false);
-                    if (errCode == 10)
+                    if (errCode == 10 || errCode == 4)
                         errorMessage += (errorMessage.Length > 0 ? "\r\n" : "") + output.InnerErrorMessage;
                 }
 
-                // Any collected message turns the result into OK_WITH_WARNINGS and replaces a
-                // working-range error set above.
+                // Any collected message turns the result into OK_WITH_WARNINGS; a last search that
+                // found no working point or ended in a component failure still reports its error.
                 if (errorMessage.Length > 0)
                 {
                     output.InnerErrorMessage = errorMessage;
                     errorCode = ErrorCode.OK_WITH_WARNINGS;
                 }
 
-                // Only the last search's code is checked here, so a component failure in winter is
-                // lost if the summer search succeeds.
+                // The winter codes were taken above, so a summer search that succeeds does not hide
+                // a winter failure; here the last search's own failure is taken.
+                if (errCode == 4)
+                    errorCode = ErrorCode.ITEM_OUT_OF_WORKING_RANGE;
                 if (errCode == 5)
                     errorCode = ErrorCode.OTHER_ERROR;
 
