@@ -1,10 +1,35 @@
+using System;
+using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
+using core.application;
 using core.db;
+using db.table;
 using Xunit;
 
 namespace DalneZa.Tests
 {
 	public class DBBaseObjectTests
 	{
+		private static ISIDBProvider Provider()
+		{
+			Selection.Init();
+			return (ISIDBProvider)CurrentApplication.Instance;
+		}
+
+		/// <summary>
+		/// The record as a copy through ISerializable, as a clone of it is made.
+		/// </summary>
+		private static T Copy<T>(T record)
+		{
+			BinaryFormatter formatter = new BinaryFormatter();
+			using (MemoryStream stream = new MemoryStream())
+			{
+				formatter.Serialize(stream, record);
+				stream.Position = 0;
+				return (T)formatter.Deserialize(stream);
+			}
+		}
+
 		[Fact]
 		public void SqlLiteralsQuoteTextAndKeepNumbersInvariant()
 		{
@@ -16,5 +41,39 @@ namespace DalneZa.Tests
 			Assert.Equal("1.5", DBBaseObject.ToSql(1.5));
 			Assert.Equal("1", DBBaseObject.ToSql(true));
 		}
+
+		[Fact]
+		public void RecordsLoadByTheKeyTheyHold()
+		{
+			_T_nominalData nominal = new _T_nominalData(Provider());
+			nominal.item_id = 102;
+			Assert.True(nominal.Load());
+			Assert.Equal("3N", nominal.phase);
+
+			_T_function_acoustic acoustic = new _T_function_acoustic(Provider());
+			acoustic.function_id = 1;
+			acoustic.direction = FunctionDirection.AhuSupply;
+			acoustic.identifier = 1;
+			acoustic.type = AcuType.Outlet;
+			acoustic.air_flow = 255;
+			Assert.True(acoustic.Load());
+			Assert.Equal(57.1, acoustic.f50);
+		}
+
+		[Fact]
+		public void NominalDataKeepsEachColumnThroughBothSerializations()
+		{
+			_T_nominalData nominal = new _T_nominalData(Provider());
+			Assert.True(nominal.LoadOnWhere("[item_id]=101 and [version_id]=0"));
+			// A NULL column reads as DBNull.
+			nominal.capacitor = DBNull.Value;
+
+			_T_nominalData fromArray = new _T_nominalData(nominal.GetSerializationData());
+			Assert.Equal("1", fromArray.phase);
+			Assert.Equal("13", fromArray.fuse_heater);
+
+			Assert.Equal(DBNull.Value, Copy(nominal).capacitor);
+		}
+
 	}
 }

@@ -796,7 +796,9 @@ namespace db.table
 
 		public bool Load()
 		{
-			string filter = "";
+			// The row is the one of the function, direction, step, type and air flow the object holds.
+			string filter = "[function_id]=" + ToSql(f_function_id) + " and [direction]=" + ToSql((int)f_direction)
+				+ " and [identifier]=" + ToSql(f_identifier) + " and [type]=" + ToSql((int)f_type) + " and [air_flow]=" + ToSql(f_air_flow);
 			
 			return LoadOnWhere(filter);
 		}

@@ -270,28 +270,26 @@ namespace db.table
 			// renumbered on either side breaks cloning.
 			f_item_id	= info.GetInt32(	"0" );
 			f_version_id	= info.GetInt32(	"1" );
-			// The typed getters expect each stored value to convert to double or string; a field
-			// holding DBNull, or the wrong type, makes this constructor throw when the clone is
-			// read back.
-			f_voltage	= info.GetDouble(	"2" );
-			f_phase	= info.GetString(	"3" );
-			f_frequency	= info.GetDouble(	"4" );
-			f_weight	= info.GetDouble(	"5" );
-			f_enclosure	= info.GetString(	"6" );
-			f_insulation	= info.GetString(	"7" );
-			f_capacitor	= info.GetDouble(	"8" );
-			f_power	= info.GetDouble(	"9" );
-			f_current	= info.GetDouble(	"10" );
-			f_rpm	= info.GetDouble(	"11" );
-			f_max_air_flow	= info.GetDouble(	"12" );
-			f_sound_pressure_level	= info.GetDouble(	"13" );
-			f_max_air_temp	= info.GetDouble(	"14" );
-			f_min_air_flow	= info.GetDouble(	"15" );
-			f_fan_motor_power	= info.GetString(	"16" );
-			f_electric_heating_power	= info.GetDouble(	"17" );
-			f_fuse	= info.GetString(	"18" );
-			f_heating_power	= info.GetDouble(	"19" );
-			f_fuse_heater	= info.GetString(	"20" );
+			// The object fields are read back as stored, so DBNull and null stay as they were.
+			f_voltage	= info.GetValue(	"2", typeof(object) );
+			f_phase	= info.GetValue(	"3", typeof(object) );
+			f_frequency	= info.GetValue(	"4", typeof(object) );
+			f_weight	= info.GetValue(	"5", typeof(object) );
+			f_enclosure	= info.GetValue(	"6", typeof(object) );
+			f_insulation	= info.GetValue(	"7", typeof(object) );
+			f_capacitor	= info.GetValue(	"8", typeof(object) );
+			f_power	= info.GetValue(	"9", typeof(object) );
+			f_current	= info.GetValue(	"10", typeof(object) );
+			f_rpm	= info.GetValue(	"11", typeof(object) );
+			f_max_air_flow	= info.GetValue(	"12", typeof(object) );
+			f_sound_pressure_level	= info.GetValue(	"13", typeof(object) );
+			f_max_air_temp	= info.GetValue(	"14", typeof(object) );
+			f_min_air_flow	= info.GetValue(	"15", typeof(object) );
+			f_fan_motor_power	= info.GetValue(	"16", typeof(object) );
+			f_electric_heating_power	= info.GetValue(	"17", typeof(object) );
+			f_fuse	= info.GetValue(	"18", typeof(object) );
+			f_heating_power	= info.GetValue(	"19", typeof(object) );
+			f_fuse_heater	= info.GetValue(	"20", typeof(object) );
 
 		}
 		
@@ -377,12 +375,13 @@ namespace db.table
 		/// </summary>
 		public virtual object[] GetSerializationData()
 		{
-			// This array has no voltageText slot, so it is 21 long with phase at index 3, which
-			// does not match the 22-slot layout the object[] constructor expects.
+			// The array follows the 22-slot table layout the object[] constructor reads; voltageText
+			// has no field, so its slot at index 3 is null.
 			return new object[] {
 									f_item_id,
 									f_version_id,
 									f_voltage,
+									null,
 									f_phase,
 									f_frequency,
 									f_weight,
@@ -562,8 +561,8 @@ namespace db.table
 		/// </returns>
 		public bool Load()
 		{
-			// The primary-key filter is empty here, so the SQL ends in a bare " WHERE ".
-			string sWhere = "";
+			// The key is the pair item_id, version_id the object holds.
+			string sWhere = "[item_id]=" + ToSql(f_item_id) + " and [version_id]=" + ToSql(f_version_id);
 			return LoadOnWhere(sWhere);
 		}
 
@@ -643,9 +642,8 @@ namespace db.table
 			System.Text.StringBuilder sb = new System.Text.StringBuilder();
 			sb.Append("INSERT INTO [nominalData] ");
 			sb.Append("(");
-			// The column list names 22 columns, voltageText included, while only 21 values follow,
-			// so the value count does not match this list.
-			sb.Append("[item_id], [version_id], [voltage], [voltageText], [phase], [frequency], [weight], [enclosure], [insulation], [capacitor], [power], [current], [rpm], [max_air_flow], [sound_pressure_level], [max_air_temp], [min_air_flow], [fan_motor_power], [electric_heating_power], [fuse], [heating_power], [fuse_heater]");
+			// voltageText has no field, so it is left out and the row gets NULL for it.
+			sb.Append("[item_id], [version_id], [voltage], [phase], [frequency], [weight], [enclosure], [insulation], [capacitor], [power], [current], [rpm], [max_air_flow], [sound_pressure_level], [max_air_temp], [min_air_flow], [fan_motor_power], [electric_heating_power], [fuse], [heating_power], [fuse_heater]");
 			sb.Append(")");
 			sb.Append(" VALUES (");
 			// The int keys are written straight with ToString; every other value goes through
