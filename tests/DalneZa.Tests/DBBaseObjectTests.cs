@@ -75,5 +75,18 @@ namespace DalneZa.Tests
 			Assert.Equal(DBNull.Value, Copy(nominal).capacitor);
 		}
 
+		[Fact]
+		public void SelectionQueryKeepsNullColumnsThroughBothSerializations()
+		{
+			_T_selection_query query = new _T_selection_query();
+			query.air_flow = 300;
+
+			_T_selection_query fromArray = new _T_selection_query(query.GetSerializationData());
+			_T_selection_query copy = Copy(query);
+			Assert.Equal(300, fromArray.air_flow);
+			Assert.True(fromArray.IsNull_static_pressure);
+			Assert.Equal(300, copy.air_flow);
+			Assert.True(copy.IsNull_static_pressure);
+		}
 	}
 }

@@ -225,8 +225,9 @@ namespace db.table
 		#region Serialization
 
 		/// <summary>
-		/// Keys "0" to "13" follow the column order; this must stay in step with GetObjectData,
-		/// which writes the same keys with the same types.
+		/// Keys "0" to "13" follow the column order, and "n2" to "n13" hold the null flags of the
+		/// nullable columns; this must stay in step with GetObjectData, which writes the same keys
+		/// with the same types.
 		/// </summary>
 		public _T_selection_query( System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : base("selection_query")
 		{
@@ -234,18 +235,18 @@ namespace db.table
 			// typecol is a smallint, so it is read as Int16 and cast to the enum. GetObjectData
 			// stores it as a short for this reason.
 			f_typecol = (SelectionType) info.GetInt16( "1" );
-			f_air_flow = info.GetInt32( "2" );
-			f_static_pressure = info.GetInt32( "3" );
-			f_selection_method = info.GetInt16( "4" );
-			f_air_flow_supply = info.GetInt32( "5" );
-			f_air_flow_exhaust = info.GetInt32( "6" );
-			f_heating_type = info.GetInt32( "7" );
-			f_input_air_temperature = info.GetInt32( "8" );
-			f_output_air_temperature = info.GetInt32( "9" );
-			f_water_temperature = info.GetString( "10" );
-			f_air_throw = info.GetInt32( "11" );
-			f_input_air_humidity = info.GetInt32( "12" );
-			f_air_pressure_drop = info.GetInt32( "13" );
+			f_air_flow = info.GetInt32( "2" ); f_null_air_flow = info.GetBoolean( "n2" );
+			f_static_pressure = info.GetInt32( "3" ); f_null_static_pressure = info.GetBoolean( "n3" );
+			f_selection_method = info.GetInt16( "4" ); f_null_selection_method = info.GetBoolean( "n4" );
+			f_air_flow_supply = info.GetInt32( "5" ); f_null_air_flow_supply = info.GetBoolean( "n5" );
+			f_air_flow_exhaust = info.GetInt32( "6" ); f_null_air_flow_exhaust = info.GetBoolean( "n6" );
+			f_heating_type = info.GetInt32( "7" ); f_null_heating_type = info.GetBoolean( "n7" );
+			f_input_air_temperature = info.GetInt32( "8" ); f_null_input_air_temperature = info.GetBoolean( "n8" );
+			f_output_air_temperature = info.GetInt32( "9" ); f_null_output_air_temperature = info.GetBoolean( "n9" );
+			f_water_temperature = info.GetString( "10" ); f_null_water_temperature = info.GetBoolean( "n10" );
+			f_air_throw = info.GetInt32( "11" ); f_null_air_throw = info.GetBoolean( "n11" );
+			f_input_air_humidity = info.GetInt32( "12" ); f_null_input_air_humidity = info.GetBoolean( "n12" );
+			f_air_pressure_drop = info.GetInt32( "13" ); f_null_air_pressure_drop = info.GetBoolean( "n13" );
 		}
 
 		public _T_selection_query( object[] data) : this( data, 0) {}
@@ -327,30 +328,31 @@ namespace db.table
 		}
 
 		/// <summary>
-		/// Writes the raw field values under positional keys "0" to "13". The serialization
-		/// constructor must read the same keys back with the same types.
+		/// Writes the raw field values under positional keys "0" to "13" and each null flag under
+		/// "n" and the key of its column. The serialization constructor must read the same keys
+		/// back with the same types.
 		/// </summary>
 		public void GetObjectData(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
 		{
 			info.AddValue( "0",  f_id );
 			info.AddValue( "1",  (short) f_typecol );
-			info.AddValue( "2",  f_air_flow );
-			info.AddValue( "3",  f_static_pressure );
-			info.AddValue( "4",  f_selection_method );
-			info.AddValue( "5",  f_air_flow_supply );
-			info.AddValue( "6",  f_air_flow_exhaust );
-			info.AddValue( "7",  f_heating_type );
-			info.AddValue( "8",  f_input_air_temperature );
-			info.AddValue( "9",  f_output_air_temperature );
-			info.AddValue( "10",  f_water_temperature );
-			info.AddValue( "11",  f_air_throw );
-			info.AddValue( "12",  f_input_air_humidity );
-			info.AddValue( "13",  f_air_pressure_drop );
+			info.AddValue( "2",  f_air_flow ); info.AddValue( "n2",  f_null_air_flow );
+			info.AddValue( "3",  f_static_pressure ); info.AddValue( "n3",  f_null_static_pressure );
+			info.AddValue( "4",  f_selection_method ); info.AddValue( "n4",  f_null_selection_method );
+			info.AddValue( "5",  f_air_flow_supply ); info.AddValue( "n5",  f_null_air_flow_supply );
+			info.AddValue( "6",  f_air_flow_exhaust ); info.AddValue( "n6",  f_null_air_flow_exhaust );
+			info.AddValue( "7",  f_heating_type ); info.AddValue( "n7",  f_null_heating_type );
+			info.AddValue( "8",  f_input_air_temperature ); info.AddValue( "n8",  f_null_input_air_temperature );
+			info.AddValue( "9",  f_output_air_temperature ); info.AddValue( "n9",  f_null_output_air_temperature );
+			info.AddValue( "10",  f_water_temperature ); info.AddValue( "n10",  f_null_water_temperature );
+			info.AddValue( "11",  f_air_throw ); info.AddValue( "n11",  f_null_air_throw );
+			info.AddValue( "12",  f_input_air_humidity ); info.AddValue( "n12",  f_null_input_air_humidity );
+			info.AddValue( "13",  f_air_pressure_drop ); info.AddValue( "n13",  f_null_air_pressure_drop );
 		}
 
         /// <summary>
-        /// The array uses the same column order and types that the object[] constructor expects.
-        /// Round-tripping through it rebuilds the same field values.
+        /// The array uses the same column order and types that the object[] constructor expects,
+        /// with a null entry for a null column. Round-tripping through it rebuilds the same values.
         /// </summary>
         public virtual object[] GetSerializationData()
         {
@@ -358,18 +360,18 @@ namespace db.table
 			{
 				f_id
 				,(short)f_typecol
-				,f_air_flow
-				,f_static_pressure
-				,f_selection_method
-				,f_air_flow_supply
-				,f_air_flow_exhaust
-				,f_heating_type
-				,f_input_air_temperature
-				,f_output_air_temperature
-				,f_water_temperature
-				,f_air_throw
-				,f_input_air_humidity
-				,f_air_pressure_drop
+				,f_null_air_flow ? null : (object)f_air_flow
+				,f_null_static_pressure ? null : (object)f_static_pressure
+				,f_null_selection_method ? null : (object)f_selection_method
+				,f_null_air_flow_supply ? null : (object)f_air_flow_supply
+				,f_null_air_flow_exhaust ? null : (object)f_air_flow_exhaust
+				,f_null_heating_type ? null : (object)f_heating_type
+				,f_null_input_air_temperature ? null : (object)f_input_air_temperature
+				,f_null_output_air_temperature ? null : (object)f_output_air_temperature
+				,f_null_water_temperature ? null : f_water_temperature
+				,f_null_air_throw ? null : (object)f_air_throw
+				,f_null_input_air_humidity ? null : (object)f_input_air_humidity
+				,f_null_air_pressure_drop ? null : (object)f_air_pressure_drop
 			};
 			return data;
         }
