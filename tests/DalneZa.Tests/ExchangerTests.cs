@@ -102,6 +102,8 @@ namespace DalneZa.Tests
 			double supplyHeat = 0.3 * madam.selection.Thermodynamics.MoistAirDensity(-10, 101325, 0.8) * 1.006
 				* (output.ExchangerTemperatureSupplyWinter - -10);
 			Assert.InRange(output.ExchangerTransferredPowerWinter, supplyHeat * 0.98, supplyHeat * 1.02);
+			// The condensate, too, is that of all the extract air.
+			CondensateIsWaterLostByExtract(output);
 		}
 
 		[Fact]

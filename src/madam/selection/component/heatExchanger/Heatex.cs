@@ -224,8 +224,9 @@ namespace madam.selection.component.heatExchanger
 				output.AirRelativeHumiditySupply = Math.Min(Thermodynamics.AbsoluteToRelativeHumidity(ph.ColdAirTemperatureOut, ph.InletAirPressure, ph.ColdAirAbsoluteMoistureOut) * 100.0, 100.0);
 				output.AirRelativeHumidityExhaust = Math.Min(Thermodynamics.AbsoluteToRelativeHumidity(ph.WarmAirTemperatureOut, ph.InletAirPressure, ph.WarmAirAbsoluteMoistureOut) * 100.0, 100.0);
 				output.ExchangerTransferredPower = Math.Abs(ph.SensiblePower / 1000.0) * numberOfComps;
-				// Condensate is multiplied by 60 for output, for example 0.01 becomes 0.6.
-				output.ExchangerCondensate = ph.Condensate * 60.0;
+				// Condensate is multiplied by 60 for output, for example 0.01 becomes 0.6, and
+				// scaled back up by the unit count like the power.
+				output.ExchangerCondensate = ph.Condensate * 60.0 * numberOfComps;
 				output.ExchangerType = ExchangerType.Plate;
 
 				// Recalc for EN308 efficiency

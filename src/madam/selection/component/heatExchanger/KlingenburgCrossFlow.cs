@@ -279,9 +279,9 @@ namespace madam.selection.component.heatExchanger
 				// The per-unit heat is scaled back up by nc; Abs makes the power positive
 				// whichever way the heat flows.
 				output.ExchangerTransferredPower = Math.Abs( calcOutput.WetHeatSupply) * nc;
-				// Supply and exhaust condensate added and divided by 60 as a per-minute to
-				// per-second step; 120 gives 2.
-				output.ExchangerCondensate = ( calcOutput.CondensateExhaust + calcOutput.CondensateSupply) / 60;
+				// Supply and exhaust condensate added and divided by 60 as a per-hour to
+				// per-minute step; 120 gives 2. Like the power, it is scaled back up by nc.
+				output.ExchangerCondensate = ( calcOutput.CondensateExhaust + calcOutput.CondensateSupply) / 60 * nc;
 				output.ExchangerType = ExchangerType.Plate;
 
 				// Second run at fixed rating conditions (supply 5, exhaust 25 with 27 % RH) to get

@@ -79,7 +79,7 @@ namespace madam.selection.component.heatExchanger
 					output.AirRelativeHumidityExhaust = output1.RHExhaust_Outlet;
 					output.ExchangerTransferredPower = Math.Abs (output1.SensibleHeatSupply) * numComponents;
 					output.ExchangerType = ExchangerType.Rotary;
-					output.ExchangerCondensate = (output1.CondensateExhaust+output1.CondensateSupply)/60;//Convert to g/min
+					output.ExchangerCondensate = (output1.CondensateExhaust+output1.CondensateSupply)/60 * numComponents;//Convert to g/min
 	
 					// The second call reuses the same input with fixed temperatures and exhaust
 					// humidity, and it overwrites output1. For that reason, every field from the
