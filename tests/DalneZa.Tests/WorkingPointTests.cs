@@ -113,6 +113,11 @@ namespace DalneZa.Tests
 			Assert.Equal((int)ErrorCode.ITEM_OUT_OF_WORKING_RANGE, Run(input, out output));
 			Assert.Equal("Item exists in database, but for specified parameters working point is outside of range!", output.InnerErrorMessage);
 
+			// The step fan reaches 500 Pa at 300 l/s, but not 500 Pa plus the filters' margin.
+			input = Input("HRU-200");
+			input.AirPressureSupply = 500;
+			Assert.Equal((int)ErrorCode.ITEM_OUT_OF_WORKING_RANGE, Run(input, out output));
+
 			input = Input("4853");
 			input.SoundWeightingFilter = 3;
 			Assert.Equal((int)ErrorCode.INVALID_INPUT, Run(input, out output));

@@ -253,7 +253,7 @@ namespace madam.selection.heatRecoveryUnit
 						p2ext = workPoint[global::db.table.FunctionDirection.AhuExhaust, FunctionPointDataType.Pressure];
 
 						// if work point is changed significally or can not be calculated, remove result
-						if (p1sup - unitSupplyPd < 0 || p2ext - unitExtractPd < 0)
+						if (double.IsNaN(p1sup) || double.IsNaN(p2ext) || p1sup - unitSupplyPd < 0 || p2ext - unitExtractPd < 0)
 						{
 							resultList.Remove(result);
 							break;
