@@ -256,7 +256,7 @@ namespace madam.selection.heatRecoveryUnit
 						if (double.IsNaN(p1sup) || double.IsNaN(p2ext) || p1sup - unitSupplyPd < 0 || p2ext - unitExtractPd < 0)
 						{
 							resultList.Remove(result);
-							break;
+							continue;
 						}
 
 						workPoint.CopyDataTo(result);
