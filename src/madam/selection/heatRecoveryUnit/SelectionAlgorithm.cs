@@ -241,13 +241,16 @@ namespace madam.selection.heatRecoveryUnit
 					// the fans must deliver as the filters load.
 					double unitExtractPd = -result.FilterInitialPressureDropExtract + result.FilterDimensioningPressureDropExtract;
 					// The rerun happens only when both sides have a positive margin. It rewrites
-					// the shared setpoint with the raised pressures.
+					// the shared setpoint with the raised pressures for this run only, so the
+					// next candidate starts from the asked pressures again.
 					if (unitSupplyPd > 0 && unitExtractPd > 0)
 					{
 						setpoint[global::db.table.FunctionDirection.AhuSupply, FunctionPointDataType.Pressure] = input.AirPressureSupply + unitSupplyPd;
 						setpoint[global::db.table.FunctionDirection.AhuExhaust, FunctionPointDataType.Pressure] = input.AirPressureExtract + unitExtractPd;
 						workPoint = new AHUSetpoint();
 						calc.CalculateWorkPoint(setpoint, workPoint);
+						setpoint[global::db.table.FunctionDirection.AhuSupply, FunctionPointDataType.Pressure] = input.AirPressureSupply;
+						setpoint[global::db.table.FunctionDirection.AhuExhaust, FunctionPointDataType.Pressure] = input.AirPressureExtract;
 						calc.CalculateSound(workPoint);
 						p1sup = workPoint[global::db.table.FunctionDirection.AhuSupply, FunctionPointDataType.Pressure];
 						p2ext = workPoint[global::db.table.FunctionDirection.AhuExhaust, FunctionPointDataType.Pressure];
