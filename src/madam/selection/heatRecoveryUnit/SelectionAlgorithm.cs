@@ -480,6 +480,12 @@ namespace madam.selection.heatRecoveryUnit
 							}
 						}
 
+						// The next candidate's coil takes the user's water conditions again.
+						coilInput.WaterTempIn = input.WaterTempIn;
+						coilInput.WaterTempOut = input.WaterTempOut;
+						coilInput.CoilFluidType = input.CoilFluidType;
+						coilInput.CoilFluidFlow = input.CoilFluidFlow;
+
 						result.WaterFlow = 0;
 						result.WaterPressureDrop = 0;
 						result.WaterTemepratureIn = 0;
