@@ -650,11 +650,10 @@ namespace madam.selection.component.waterCoil
             if (itemComponent == null) return results;
             var info = (CoilParams)itemComponent.Component;
 
-            // Unlike Calculate, this lookup runs whether or not CacheResults is set, and entries
-            // are added unconditionally below.
+            // As in Calculate, the cache is only read and filled when CacheResults is set.
             foreach (CachedResult c in m_CachedResults)
             {
-                if (c.Params.Equals(info))
+                if (m_CacheResults && c.Params.Equals(info))
                 {
                     CopyChached(c, selection, results);
                     return results;
@@ -723,7 +722,7 @@ namespace madam.selection.component.waterCoil
                 cr.Results.Add(result);
             }
 
-            m_CachedResults.Add(cr);
+            if (m_CacheResults) m_CachedResults.Add(cr);
             CopyChached(cr, selection, results);
 
             return results;
