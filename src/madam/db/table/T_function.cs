@@ -238,6 +238,7 @@ namespace madam.db.table
 			this.m_StepIDs.Clear();
 			this.m_StepNames.Clear();
 			this.m_CurveMap.Clear();
+			this.m_BoundaryAcousticData.Clear();
 			this.m_StepVoltages.Clear();
 			this.m_Directions.Clear();
 			this.m_HasPolynomials = false;
