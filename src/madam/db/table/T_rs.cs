@@ -54,9 +54,8 @@ namespace madam.db.table
 				reader = DB.GetDataReader(strSql);
 				if (reader.Read())
 				{
-					// A missing translation leaves the text as it was before the call.
-					if (!reader.IsDBNull(0))
-						text = reader.GetString(0);
+					// A missing translation leaves the text empty, so the English text is used.
+					text = reader.IsDBNull(0) ? string.Empty : reader.GetString(0);
 
 					if (!reader.IsDBNull(1))
 						m_EnglishText = reader.GetString(1);

@@ -41,9 +41,9 @@ namespace madam.db.table
 				// returns false.
 				if (reader.Read())
 				{
-					// NULL columns leave the previous values in place.
-					if (!reader.IsDBNull(0)) this.text = reader.GetString(0);
-					if (!reader.IsDBNull(1)) m_EnglishText = reader.GetString(1);
+					// NULL columns give empty texts.
+					this.text = reader.IsDBNull(0) ? string.Empty : reader.GetString(0);
+					m_EnglishText = reader.IsDBNull(1) ? string.Empty : reader.GetString(1);
 					this.id = id;
 					this.lang = lang;
 					f = true;
