@@ -56,9 +56,9 @@ namespace madam.selection
 		
 		public override bool Equals(object obj)
 		{
-			// Throws when obj is null or not a FunctionPoint; two Empty points are never equal
-			// because NaN compares false.
-			return( X == ((FunctionPoint)obj).X && Y == ((FunctionPoint)obj).Y);
+			// Null or another type is not equal; two Empty points are never equal because NaN
+			// compares false.
+			return( obj is FunctionPoint && X == ((FunctionPoint)obj).X && Y == ((FunctionPoint)obj).Y);
 		}
 
 		/// <summary>
