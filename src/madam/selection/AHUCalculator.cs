@@ -166,7 +166,7 @@ namespace madam.selection {
                     s.Curves.Add(new SetpointCurveInfo(curve.rate, curve.curveId, fp.X));
                 }
             }
-            m_CalculatdDirection = s.CalculatedDirection = m_CurrentInput.CalculatedDirection = FunctionDirection.AhuSupply;
+            m_CurrentInput.CalculatedDirection = FunctionDirection.AhuSupply;
         }
     }
 }
