@@ -4,6 +4,7 @@ using System.Runtime.Serialization.Formatters.Binary;
 using core.application;
 using core.db;
 using db.table;
+using DalneZa.selection_dll;
 using Xunit;
 
 namespace DalneZa.Tests
@@ -87,6 +88,16 @@ namespace DalneZa.Tests
 			Assert.True(fromArray.IsNull_static_pressure);
 			Assert.Equal(300, copy.air_flow);
 			Assert.True(copy.IsNull_static_pressure);
+		}
+
+		[Fact]
+		public void TransactionKeepsItsConnectionUntilCommit()
+		{
+			SIDB db = new SelectionApplication().DB;
+			db.BeginTransaction();
+			Assert.Equal(7, db.GetDBScalarInteger("SELECT COUNT(*) FROM item"));
+			db.ExecuteCommand("SELECT 1");
+			db.Commit();
 		}
 	}
 }

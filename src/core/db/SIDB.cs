@@ -97,9 +97,8 @@ namespace core.db
 			}
 		}
 		/// <summary>
-		/// With auto-close on, this runs after commands and while a transaction is still pending,
-		/// so a caller that begins a transaction must construct with autoClose false to keep the
-		/// connection.
+		/// With auto-close on, this runs after commands that run outside a transaction, and after
+		/// Commit or Rollback.
 		/// </summary>
 		public void AutoClose ()
 		{
@@ -208,7 +207,7 @@ namespace core.db
 					m_DBProcessingTime = m_DBProcessingTime.Add (m_CurrentQueryInfo.ExecutionTime);
 				}
 				Monitor.Exit (this);
-				AutoClose ();
+				if (m_DBTransaction == null) AutoClose ();
 			}
 			return result;
 		}
@@ -281,7 +280,7 @@ namespace core.db
 				result = cmd.ExecuteScalar ();
 				// Closing before the DBNull check is fine because the scalar has already been read
 				// into memory.
-				AutoClose ();
+				if (m_DBTransaction == null) AutoClose ();
 				if (result is DBNull) result = null;
 			}
 			catch (Exception e)
