@@ -1,9 +1,11 @@
 using System;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
+using System.Threading;
 using core.application;
 using core.db;
 using db.table;
+using core.util;
 using DalneZa.selection_dll;
 using Xunit;
 
@@ -98,6 +100,35 @@ namespace DalneZa.Tests
 			Assert.Equal(7, db.GetDBScalarInteger("SELECT COUNT(*) FROM item"));
 			db.ExecuteCommand("SELECT 1");
 			db.Commit();
+		}
+
+		[Fact]
+		public void ConfigValuesStayReadableWhileTheFileReloads()
+		{
+			string path = Path.Combine(Path.GetTempPath(), "DalneZaConfig" + Guid.NewGuid().ToString("N") + ".xml");
+			string xml = "<config><hru><fan value=\"EC\"/><filter value=\"F7\"/></hru><a value=\"1\"/></config>";
+			File.WriteAllText(path, xml);
+			try
+			{
+				AutoResetEvent reloaded = new AutoResetEvent(false);
+				XmlConfigEntry config = XmlConfigEntry.CreateFromFile(path, delegate { reloaded.Set(); });
+				int missed = 0;
+				bool done = false;
+				Thread reader = new Thread(() => { while (!done) if (config.GetValue("a") != "1") missed++; }) { IsBackground = true };
+				reader.Start();
+				for (int i = 0; i < 20; i++)
+				{
+					File.SetLastWriteTime(path, DateTime.Now.AddSeconds(i));
+					Assert.True(reloaded.WaitOne(10000));
+				}
+				done = true;
+				reader.Join();
+				Assert.Equal(0, missed);
+			}
+			finally
+			{
+				File.Delete(path);
+			}
 		}
 	}
 }

@@ -82,13 +82,13 @@ namespace core.util {
 		public XmlConfigEntry this[string name] {
 			get {
 				XmlConfigEntry result = null;
-				m_SubEntries.TryGetValue(name, out result);
+				lock (m_SubEntries) m_SubEntries.TryGetValue(name, out result);
 				return result;
 			}
 			set {
 				// The name lookup is replaced, but the item list is always appended to. Assigning
 				// an existing name therefore leaves both entries in SubItems.
-				m_SubEntries[name] = value; m_SubItems.Add(value);
+				lock (m_SubEntries) { m_SubEntries[name] = value; m_SubItems.Add(value); }
 			}
 		}
 
@@ -153,18 +153,20 @@ namespace core.util {
 
 			// Clearing first makes a reload replace the tree instead of merging into it. Entries
 			// fetched before the reload no longer belong to the tree afterwards.
-			this.m_SubEntries.Clear();
-			this.m_SubItems.Clear();
-			XmlConfigEntry cfgEntry;
-			foreach (XmlNode childNode in node.ChildNodes) {
-				if (childNode.NodeType == XmlNodeType.Element) {
-					cfgEntry = new XmlConfigEntry(childNode);
-					// When several child elements share a name, lookup by name finds the first
-					// one. All of them stay in SubItems in document order and are written back on
-					// save.
-					if (!this.m_SubEntries.ContainsKey(childNode.Name))
-						this.m_SubEntries[childNode.Name] = cfgEntry;
-					this.m_SubItems.Add(cfgEntry);
+			lock (m_SubEntries) {
+				this.m_SubEntries.Clear();
+				this.m_SubItems.Clear();
+				XmlConfigEntry cfgEntry;
+				foreach (XmlNode childNode in node.ChildNodes) {
+					if (childNode.NodeType == XmlNodeType.Element) {
+						cfgEntry = new XmlConfigEntry(childNode);
+						// When several child elements share a name, lookup by name finds the first
+						// one. All of them stay in SubItems in document order and are written back on
+						// save.
+						if (!this.m_SubEntries.ContainsKey(childNode.Name))
+							this.m_SubEntries[childNode.Name] = cfgEntry;
+						this.m_SubItems.Add(cfgEntry);
+					}
 				}
 			}
 		}
@@ -175,11 +177,13 @@ namespace core.util {
 			int i = 0;
 			// Stops at the first missing segment. Leaving i below keys.Length makes the whole
 			// query return null.
-			for (; i < keys.Length; ++i) {
-				if (entry[keys[i]] != null)
-					entry = entry[keys[i]];
-				else
-					break;
+			lock (m_SubEntries) {
+				for (; i < keys.Length; ++i) {
+					if (entry[keys[i]] != null)
+						entry = entry[keys[i]];
+					else
+						break;
+				}
 			}
 
 			return (i == keys.Length) ? entry : null;
@@ -272,8 +276,10 @@ namespace core.util {
 
 		public XmlConfigEntry Add(string name, string value) {
 			XmlConfigEntry entry = new XmlConfigEntry(name, value);
-			this.m_SubEntries[name] = entry;
-			this.m_SubItems.Add(entry);
+			lock (m_SubEntries) {
+				this.m_SubEntries[name] = entry;
+				this.m_SubItems.Add(entry);
+			}
 			return entry;
 		}
 
@@ -291,8 +297,10 @@ namespace core.util {
 				attrib.Value = this.Value;
 				node.Attributes.Append(attrib);
 			}
-			foreach (XmlConfigEntry entry in this.m_SubItems) {
-				node.AppendChild(entry.GetXMLTree(doc));
+			lock (m_SubEntries) {
+				foreach (XmlConfigEntry entry in this.m_SubItems) {
+					node.AppendChild(entry.GetXMLTree(doc));
+				}
 			}
 			return node;
 		}
