@@ -29,8 +29,10 @@ namespace core.res
     }
 
     public NameValueCollection LanguageData(int lang, bool forceLoad) {
-      return forceLoad || !m_Languages.ContainsKey(lang) ?
-        LoadLanguage(lang) : m_Languages[lang];
+      lock (m_Languages) {
+        return forceLoad || !m_Languages.ContainsKey(lang) ?
+          LoadLanguage(lang) : m_Languages[lang];
+      }
     }
 
     protected NameValueCollection LoadLanguage(int lang)
@@ -73,11 +75,13 @@ namespace core.res
 
     public string GetString(int lang, string id)
     {
-      if (!m_Languages.ContainsKey(lang)) {
-        m_Languages[lang] = LoadLanguage(lang);
+      NameValueCollection nvc;
+      lock (m_Languages) {
+        if (!m_Languages.ContainsKey(lang)) {
+          m_Languages[lang] = LoadLanguage(lang);
+        }
+        nvc = m_Languages[lang];
       }
-
-      NameValueCollection nvc = m_Languages[lang];
       string resstr = nvc[id] != null ? nvc[id] : m_English[id];
       if (resstr == null) {
         resstr = string.Empty;
@@ -88,7 +92,7 @@ namespace core.res
 
     public void Reload(int lang)
 		{
-		  m_Languages[lang] = LoadLanguage(lang);
+		  lock (m_Languages) m_Languages[lang] = LoadLanguage(lang);
 		}
 
     public void SaveLanguage(int langId, NameValueCollection langData)
@@ -108,7 +112,7 @@ namespace core.res
       }
 
       xd.Save(CurrentApplication.Instance.ResourceRoot + langId + ".xml");
-      m_Languages[langId] = langData;
+      lock (m_Languages) m_Languages[langId] = langData;
     }
 
     private void LangFileChanged(object sender, FileSystemEventArgs e)
