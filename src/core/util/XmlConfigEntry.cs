@@ -323,7 +323,15 @@ namespace core.util {
 		}
 
 		protected void watcher_Changed(object sender, FileSystemEventArgs e) {
-			this.Load(File.ReadAllText(m_SourcePath));
+			// A file still being written may not be readable or parseable yet; the tree then stays
+			// as it was until a later change event loads the file.
+			try {
+				this.Load(File.ReadAllText(m_SourcePath));
+			} catch (IOException) {
+				return;
+			} catch (XmlException) {
+				return;
+			}
 			if (m_ReloadHandler != null)
 				m_ReloadHandler(this, System.EventArgs.Empty);
 		}
