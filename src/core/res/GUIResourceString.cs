@@ -49,14 +49,14 @@ namespace core.res {
 				if(m_Resource!=null) s=m_Resource.GetString(resolver);
 				else s=application.CurrentApplication.Instance.GUITextManager.GetString(resolver.LanguageId,m_ResourceId);
 				if (m_Parameters!=null) {
-					for (int i=0; i<m_Parameters.Count; i++) {
-						object o=m_Parameters[i];
-						// Resolved parameters overwrite the stored ones, so later calls format
-						// with the first language's strings.
-						if (o is IGUIText) m_Parameters[i]=((IGUIText)o).GetString(resolver);
-					}
 					object[] pan=new object[m_Parameters.Count];
 					m_Parameters.CopyTo(pan);
+					for (int i=0; i<m_Parameters.Count; i++) {
+						object o=m_Parameters[i];
+						// Parameters are resolved into the copy, so the stored texts stay for later
+						// calls in other languages.
+						if (o is IGUIText) pan[i]=((IGUIText)o).GetString(resolver);
+					}
 					s=String.Format(s,pan);
 				}
 			}
