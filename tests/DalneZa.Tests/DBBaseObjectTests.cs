@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
+using System.Linq;
 using System.Threading;
 using core.application;
 using core.db;
@@ -100,6 +101,15 @@ namespace DalneZa.Tests
 			Assert.Equal(7, db.GetDBScalarInteger("SELECT COUNT(*) FROM item"));
 			db.ExecuteCommand("SELECT 1");
 			db.Commit();
+		}
+
+		[Fact]
+		public void UtilKeepsTextHashesAndIteratorItems()
+		{
+			Assert.Equal("0cc175b9c0f1b6a831c399e269772661", Util.GetStringHash("a"));
+			Assert.NotEqual(Util.GetStringHash("Maß"), Util.GetStringHash("Maä"));
+			Assert.Equal("Grüße", Util.ConvertToUtf8("Grüße"));
+			Assert.Equal(new object[] { 2, 3 }, Util.EnumerableToArrayList(new[] { 1, 2, 3 }.Where(i => i > 1)).ToArray());
 		}
 
 		[Fact]

@@ -32,12 +32,9 @@ namespace core.util
 		
 		public static string ConvertToUtf8(string data)
 		{
-			// Non-ASCII characters become several UTF-8 bytes, each over 127, which ASCII decoding
-			// turns into '?'; for example "é" gives "??".
 			UTF8Encoding utf8encoder = new UTF8Encoding();
 			byte[] fromUtf8 = utf8encoder.GetBytes(data);
-			ASCIIEncoding asciiEncoder = new ASCIIEncoding();
-			return asciiEncoder.GetString(fromUtf8);
+			return utf8encoder.GetString(fromUtf8);
 		}
 
 		/// <summary>
@@ -160,26 +157,19 @@ namespace core.util
 		{
 			ArrayList enumList = new ArrayList();
 			IEnumerator enumerator = enumerable.GetEnumerator();
-			// Reset is called before reading; some enumerators throw NotSupportedException from
-			// Reset.
-			enumerator.Reset();
 			while(enumerator.MoveNext())enumList.Add(enumerator.Current);
 			return enumList;
 		}
 
 		public static string GetStringHash(string text)
 		{
-			// ASCII encoding turns non-ASCII characters into '?', so texts that differ only in
-			// such characters hash the same.
-			byte[] tmpSource = System.Text.Encoding.ASCII.GetBytes(text);
+			byte[] tmpSource = System.Text.Encoding.UTF8.GetBytes(text);
             MD5 md5provider = new MD5CryptoServiceProvider();
 			byte[] tmpHash = md5provider.ComputeHash(tmpSource, 0, tmpSource.Length);
 			StringBuilder returnText = new StringBuilder();
 			for (int i = 0; i < tmpHash.Length; i++)
 			{
-				// The "x" format drops leading zeros, so a byte of 0x0A gives "a" and the string
-				// can be shorter than 32 characters.
-				returnText.Append(tmpHash[i].ToString("x")); //Convert to Hexadecimal.
+				returnText.Append(tmpHash[i].ToString("x2")); //Convert to Hexadecimal.
 			}
 			return returnText.ToString();
 		}
