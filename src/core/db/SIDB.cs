@@ -278,9 +278,6 @@ namespace core.db
 				Monitor.Enter (this);
 				IDbCommand cmd = GetDBCommand (query);
 				result = cmd.ExecuteScalar ();
-				// Closing before the DBNull check is fine because the scalar has already been read
-				// into memory.
-				if (m_DBTransaction == null) AutoClose ();
 				if (result is DBNull) result = null;
 			}
 			catch (Exception e)
@@ -295,6 +292,7 @@ namespace core.db
 					m_DBProcessingTime = m_DBProcessingTime.Add (m_CurrentQueryInfo.ExecutionTime);
 				}
 				Monitor.Exit (this);
+				if (m_DBTransaction == null) AutoClose ();
 			}
 			return result;
 		}
