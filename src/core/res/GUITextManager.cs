@@ -67,6 +67,7 @@ namespace core.res
         }
         catch(Exception ex) {
           CurrentApplication.Instance.EventLog.Log(ex, "res");
+          if (m_Languages.ContainsKey(lang)) langCollection = m_Languages[lang];
         }
       }
 
