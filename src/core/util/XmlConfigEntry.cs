@@ -27,6 +27,7 @@ namespace core.util {
 		protected string m_Name = string.Empty;
 		protected string m_Value = string.Empty;
 		protected EventHandler m_ReloadHandler;
+		protected FileSystemWatcher m_Watcher;
 		protected Dictionary<string, XmlConfigEntry> m_SubEntries;
 		protected List<XmlConfigEntry> m_SubItems;
 
@@ -316,7 +317,7 @@ namespace core.util {
 			m_ReloadHandler = reloadHandler;
 			// Watches only write-time changes to this one file. Each change rebuilds the whole
 			// tree and then raises the handler with this entry as the sender.
-			var watcher = new FileSystemWatcher(Path.GetDirectoryName(path), Path.GetFileName(path));
+			var watcher = m_Watcher = new FileSystemWatcher(Path.GetDirectoryName(path), Path.GetFileName(path));
 			watcher.NotifyFilter =  NotifyFilters.LastWrite;
 			watcher.EnableRaisingEvents = true;
 			watcher.Changed += new FileSystemEventHandler(watcher_Changed);
