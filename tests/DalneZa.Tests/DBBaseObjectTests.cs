@@ -1,12 +1,12 @@
 using System;
 using System.IO;
-using System.Runtime.Serialization.Formatters.Binary;
 using System.Linq;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Threading;
 using core.application;
 using core.db;
-using db.table;
 using core.util;
+using db.table;
 using DalneZa.selection_dll;
 using Xunit;
 
