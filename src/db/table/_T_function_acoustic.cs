@@ -797,10 +797,8 @@ namespace db.table
 		public bool Load()
 		{
 			// The row is the one of the function, direction, step, type and air flow the object holds.
-			string filter = "[function_id]=" + ToSql(f_function_id) + " and [direction]=" + ToSql((int)f_direction)
-				+ " and [identifier]=" + ToSql(f_identifier) + " and [type]=" + ToSql((int)f_type) + " and [air_flow]=" + ToSql(f_air_flow);
-			
-			return LoadOnWhere(filter);
+			return LoadOnSql("SELECT * FROM [function_acoustic] WHERE [function_id]=@p0 and [direction]=@p1 and [identifier]=@p2 and [type]=@p3 and [air_flow]=@p4",
+				f_function_id, (int)f_direction, f_identifier, (int)f_type, f_air_flow);
 		}
 
 		public bool LoadOnWhere(string filter)

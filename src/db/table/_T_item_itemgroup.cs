@@ -218,12 +218,12 @@ namespace db.table {
 			AutoValidate(ESqlOperationType.OP_UPDATE);
 			Validate(ESqlOperationType.OP_UPDATE);
 			System.Text.StringBuilder sql = new System.Text.StringBuilder();
-			// Every field is also part of the WHERE condition, so each column is set to the value
-			// it is found by.
+			// Every field is also part of the WHERE condition, so each column keeps the value it is
+			// found by.
 			sql.Append("UPDATE [item_itemgroup] SET ");
-			sql.Append( SQLColumns.item_id + "=" + f_item_id);
-			sql.Append( ", " + SQLColumns.version_id + "=" + f_version_id);
-			sql.Append( ", " + SQLColumns.itemgroup_id + "=" + f_itemgroup_id);
+			sql.Append( SQLColumns.item_id + "=" + SQLColumns.item_id);
+			sql.Append( ", " + SQLColumns.version_id + "=" + SQLColumns.version_id);
+			sql.Append( ", " + SQLColumns.itemgroup_id + "=" + SQLColumns.itemgroup_id);
 			
 			string s_condition; 
 			s_condition = 

@@ -562,8 +562,7 @@ namespace db.table
 		public bool Load()
 		{
 			// The key is the pair item_id, version_id the object holds.
-			string sWhere = "[item_id]=" + ToSql(f_item_id) + " and [version_id]=" + ToSql(f_version_id);
-			return LoadOnWhere(sWhere);
+			return LoadOnSql("SELECT * FROM [nominalData] WHERE [item_id]=@p0 and [version_id]=@p1", f_item_id, f_version_id);
 		}
 
 		/// <summary>
