@@ -459,7 +459,7 @@ namespace core.db
         public System.Collections.ArrayList GetReaderData(IDataReader reader, Type dbReaderClass)
         {
             System.Collections.ArrayList result = new System.Collections.ArrayList();
-            object[] ctorParams = new object[] { this as SIDB };
+            object[] ctorParams = new object[] { this };
             ConstructorInfo info = dbReaderClass.GetConstructor(new Type[] { typeof(SIDB) });
             if (info == null)
                 info = dbReaderClass.GetConstructor(new Type[] { typeof(ISIDBProvider) });

@@ -163,7 +163,7 @@ namespace core.system
 			int unitId = 0;
 			// A quantity without a base unit gets an EmptyUnit. Its id of 0 makes GetBaseSymbol
 			// return an empty string instead of raising.
-			if (m_BaseUnits.TryGetValue(quantityId, out unitId)) return (IUnit)m_UnitMap[unitId];
+			if (m_BaseUnits.TryGetValue(quantityId, out unitId)) return m_UnitMap[unitId];
 			else return new EmptyUnit();
 		}
 
