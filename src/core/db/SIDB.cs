@@ -60,8 +60,7 @@ namespace core.db
 		/// </summary>
 		public virtual void BeginTransaction (string name)
 		{
-			IDbConnection DBConn = DBConnection;
-			m_DBTransaction = DBConn.BeginTransaction (IsolationLevel.ReadCommitted);
+			m_DBTransaction = DBConnection.BeginTransaction (IsolationLevel.ReadCommitted);
 		}
 
 		public void BeginTransaction ()

@@ -265,7 +265,7 @@ namespace core.util
 
 		void System.Collections.IDictionary.Remove( object key )
 		{
-			object o = this.Remove( key );
+			this.Remove( key );
 		}
 
 		/// <summary>
