@@ -148,12 +148,12 @@ namespace core.db
 		protected virtual Exception CreateException (Exception catched)
 		{
 			SIException result = null;
-			string inf = m_CurrentQueryInfo != null ? m_CurrentQueryInfo.Query : string.Empty;
+			string lastQuery = m_CurrentQueryInfo != null ? m_CurrentQueryInfo.Query : string.Empty;
 			IGUIText text = GetCustomErrorMessage (catched);
 			if (text.IsEmpty)
 				text = new GUIString ("Invalid database operation.");
 			result = new SIException (text, catched);
-			result.TraceData = inf;
+			result.TraceData = lastQuery;
 			return result;
 		}
 		

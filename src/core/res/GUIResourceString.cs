@@ -49,15 +49,15 @@ namespace core.res {
 				if(m_Resource!=null) s=m_Resource.GetString(resolver);
 				else s=application.CurrentApplication.Instance.GUITextManager.GetString(resolver.LanguageId,m_ResourceId);
 				if (m_Parameters!=null) {
-					object[] pan=new object[m_Parameters.Count];
-					m_Parameters.CopyTo(pan);
+					object[] args=new object[m_Parameters.Count];
+					m_Parameters.CopyTo(args);
 					for (int i=0; i<m_Parameters.Count; i++) {
 						object o=m_Parameters[i];
 						// Parameters are resolved into the copy, so the stored texts stay for later
 						// calls in other languages.
-						if (o is IGUIText) pan[i]=((IGUIText)o).GetString(resolver);
+						if (o is IGUIText) args[i]=((IGUIText)o).GetString(resolver);
 					}
-					s=String.Format(s,pan);
+					s=String.Format(s,args);
 				}
 			}
 			catch (Exception) {

@@ -118,9 +118,9 @@ namespace core.res
 
     private void LangFileChanged(object sender, FileSystemEventArgs e)
     {
-      int res = 0;
-      StringFormat.TryParseInt(Path.GetFileNameWithoutExtension(e.Name), out res);
-      if (res != 0) Reload(res);
+      int lang = 0;
+      StringFormat.TryParseInt(Path.GetFileNameWithoutExtension(e.Name), out lang);
+      if (lang != 0) Reload(lang);
     }
 
 	}

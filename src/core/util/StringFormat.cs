@@ -209,8 +209,8 @@ namespace core.util {
 		/// Text that does not parse as a number is returned unchanged.
 		/// </summary>
 		public static string FormatStringDouble(NumberFormatInfo format, string number) {
-			double db;
-			if(TryParseDouble(number, out db)) return FormatDoubleTrimmed(format, db);
+			double parsed;
+			if(TryParseDouble(number, out parsed)) return FormatDoubleTrimmed(format, parsed);
 			return number;
 		}
 	}
