@@ -129,9 +129,9 @@ namespace db.table {
 		} 
 
 		public void Reset() { 
-			f_item_id = (int)0;
-			f_version_id = (int)0;
-			f_itemgroup_id = (int)0;
+			f_item_id = 0;
+			f_version_id = 0;
+			f_itemgroup_id = 0;
 		}
 
 		//

@@ -195,15 +195,15 @@ namespace db.table {
 		/// Reads from database from an open data reader
 		/// </summary>
 		public override void Read(IDataReader reader, int startColumn) {
-			f_id                    = (int)reader.GetInt32(startColumn+0);
-			f_parent_id             = (int)reader.GetInt32(startColumn+1);
-			f_s_name                = (int)reader.GetInt32(startColumn+2);
-			f_is_sys                = (bool)reader.GetBoolean(startColumn+3);
+			f_id                    = reader.GetInt32(startColumn+0);
+			f_parent_id             = reader.GetInt32(startColumn+1);
+			f_s_name                = reader.GetInt32(startColumn+2);
+			f_is_sys                = reader.GetBoolean(startColumn+3);
 			// The column is read as a 16-bit integer, matching the short used in serialization.
 			f_subgroups_mode        = (ItemgroupMode)reader.GetInt16(startColumn+4);
-			f_selectable            = (bool)reader.GetBoolean(startColumn+5);
-			f_sort                  = (int)reader.GetInt32(startColumn+6);
-			f_include_item_version  = (bool)reader.GetBoolean(startColumn+7);
+			f_selectable            = reader.GetBoolean(startColumn+5);
+			f_sort                  = reader.GetInt32(startColumn+6);
+			f_include_item_version  = reader.GetBoolean(startColumn+7);
 		}
 		
 		/// <summary>
