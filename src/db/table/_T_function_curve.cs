@@ -317,8 +317,7 @@ namespace db.table
 			// found.
 			id = Id;
 			string filter = SQLColumns.id + "=" + DBBaseObject.ToSql(Id);
-			bool result = LoadOnWhere(filter);
-			return result;
+			return LoadOnWhere(filter);
 		}
 
 		/// <summary>
@@ -404,7 +403,7 @@ namespace db.table
 			sql.Append(", " + ToSql(f_xmax_work)); 
 			sql.Append(")");
 
-			int result = DB.ExecuteCommand(sql.ToString());
+			DB.ExecuteCommand(sql.ToString());
 		}
 
 		public virtual int Update()
@@ -431,9 +430,7 @@ namespace db.table
 			string sqlFilter = SQLColumns.id + "=" + f_id.ToString();
 			sql.Append(" WHERE " + sqlFilter);
 
-			int result = DB.ExecuteCommand(sql.ToString());
-
-			return result;
+			return DB.ExecuteCommand(sql.ToString());
 		}
 
 		public virtual void Delete()
@@ -441,9 +438,8 @@ namespace db.table
 			string sqlFilter = SQLColumns.id + "=" + f_id.ToString();
 			string sql = "DELETE FROM [function_curve] WHERE " + sqlFilter;
 
-			int result = DB.ExecuteCommand(sql);
 			// Deleting a row that does not exist counts as an error. It is raised as EC_NOT_FOUND.
-			if (result < 1)
+			if (DB.ExecuteCommand(sql) < 1)
 			{
 				SIException.Raise(SIException.EErrorCode.EC_NOT_FOUND);
 			}

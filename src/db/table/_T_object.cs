@@ -201,8 +201,7 @@ namespace db.table {
             sql.Append("[type]=" + ((Int16)f_type).ToString());
             String where = "[id]=" + f_id.ToString();
             sql.Append(" WHERE " + where);
-            int numrow = DB.ExecuteCommand(sql.ToString());
-            return numrow;
+            return DB.ExecuteCommand(sql.ToString());
         }
 
         public virtual void Delete() {
