@@ -223,7 +223,7 @@ namespace db.table
 
 		public virtual object [] GetSerializationData()
 		{
-			object [] data = new object [11];
+			object [] data = new object [Columns.Count];
 			data[0] = this.f_id;
 			data[1] = this.f_function_id;
 			// Boxed as a short because the object[] constructor unboxes this slot with (short).
