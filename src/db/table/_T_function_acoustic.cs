@@ -956,40 +956,40 @@ namespace db.table
 			// Uses the virtual factory, so a derived class that overrides CreateInstance gets a
 			// clone of its own type. Values are copied through the virtual setters, so setter
 			// overrides apply to the clone.
-			_T_function_acoustic obj = CreateInstance();
+			_T_function_acoustic clone = CreateInstance();
 			
-			obj.function_id = f_function_id;
-			obj.direction = f_direction;
-			obj.identifier = f_identifier;
-			obj.type = f_type;
-			obj.air_flow = f_air_flow;
-			obj.air_pressure = f_air_pressure;
-			obj.speed = f_speed;
-			obj.f50 = f_f50;
-			obj.f63 = f_f63;
-			obj.f80 = f_f80;
-			obj.f100 = f_f100;
-			obj.f125 = f_f125;
-			obj.f160 = f_f160;
-			obj.f200 = f_f200;
-			obj.f250 = f_f250;
-			obj.f315 = f_f315;
-			obj.f400 = f_f400;
-			obj.f500 = f_f500;
-			obj.f630 = f_f630;
-			obj.f800 = f_f800;
-			obj.f1000 = f_f1000;
-			obj.f1250 = f_f1250;
-			obj.f1600 = f_f1600;
-			obj.f2000 = f_f2000;
-			obj.f2500 = f_f2500;
-			obj.f3150 = f_f3150;
-			obj.f4000 = f_f4000;
-			obj.f5000 = f_f5000;
-			obj.f6300 = f_f6300;
-			obj.f8000 = f_f8000;
-			obj.f10000 = f_f10000;
-			return obj;
+			clone.function_id = f_function_id;
+			clone.direction = f_direction;
+			clone.identifier = f_identifier;
+			clone.type = f_type;
+			clone.air_flow = f_air_flow;
+			clone.air_pressure = f_air_pressure;
+			clone.speed = f_speed;
+			clone.f50 = f_f50;
+			clone.f63 = f_f63;
+			clone.f80 = f_f80;
+			clone.f100 = f_f100;
+			clone.f125 = f_f125;
+			clone.f160 = f_f160;
+			clone.f200 = f_f200;
+			clone.f250 = f_f250;
+			clone.f315 = f_f315;
+			clone.f400 = f_f400;
+			clone.f500 = f_f500;
+			clone.f630 = f_f630;
+			clone.f800 = f_f800;
+			clone.f1000 = f_f1000;
+			clone.f1250 = f_f1250;
+			clone.f1600 = f_f1600;
+			clone.f2000 = f_f2000;
+			clone.f2500 = f_f2500;
+			clone.f3150 = f_f3150;
+			clone.f4000 = f_f4000;
+			clone.f5000 = f_f5000;
+			clone.f6300 = f_f6300;
+			clone.f8000 = f_f8000;
+			clone.f10000 = f_f10000;
+			return clone;
 		}
 		
 		protected virtual _T_function_acoustic CreateInstance()
