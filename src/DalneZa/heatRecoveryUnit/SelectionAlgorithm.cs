@@ -66,12 +66,11 @@ namespace DalneZa.heatRecoveryUnit
 
                 // Version 0 rows count for every version, so group memberships shared by all
                 // versions are included.
-                var reult = m_SelectionSet.ApplicationContext.DB.GetReaderData(string.Format("SELECT itemgroup_id FROM item_itemgroup WHERE item_id={0} AND version_id IN(0,{1})", preSelectionData.item_id, preSelectionData.version_id));
+                var rows = m_SelectionSet.ApplicationContext.DB.GetReaderData(string.Format("SELECT itemgroup_id FROM item_itemgroup WHERE item_id={0} AND version_id IN(0,{1})", preSelectionData.item_id, preSelectionData.version_id));
 
                 List<int> itemgroup_ids = new List<int>();
-                foreach (var result in reult)
+                foreach (var row in rows)
                 {
-                    var row = result;
                     itemgroup_ids.Add((int)row[0]);
                 }
 
@@ -91,11 +90,11 @@ namespace DalneZa.heatRecoveryUnit
 
                 // Version 0 rows count for every version, as for the groups above; when no row
                 // exists the electric fields keep their defaults.
-                reult = m_SelectionSet.ApplicationContext.DB.GetReaderData(string.Format("SELECT electric_heating_power, voltage, phase FROM nominalData WHERE item_id={0} AND version_id IN(0,{1})", preSelectionData.item_id, preSelectionData.version_id));
+                rows = m_SelectionSet.ApplicationContext.DB.GetReaderData(string.Format("SELECT electric_heating_power, voltage, phase FROM nominalData WHERE item_id={0} AND version_id IN(0,{1})", preSelectionData.item_id, preSelectionData.version_id));
 
-                if (reult.Count > 0)
+                if (rows.Count > 0)
                 {
-                    var row = reult[0];
+                    var row = rows[0];
                     preSelectionData.electric_heating_power = Helpers.ToDouble(row[0]);
                     preSelectionData.voltage = Helpers.ToDouble(row[1]);
                     // Phase is never left null, so later string use of it does not need a null
