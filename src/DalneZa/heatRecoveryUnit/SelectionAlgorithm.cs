@@ -74,17 +74,17 @@ namespace DalneZa.heatRecoveryUnit
                     itemgroup_ids.Add((int)row[0]);
                 }
 
-                if (itemgroup_ids.Contains(127)) // Electronic control
+                if (itemgroup_ids.Contains(T_itemgroup.ConstantId.HeatRecoveryUnitElectronicRegulated))
                     preSelectionData.electronic = true;
 
-                if (itemgroup_ids.Contains(125)) // Hot water HR
-                    preSelectionData.heatingType = 125;
+                if (itemgroup_ids.Contains(T_itemgroup.ConstantId.HeatRecoveryUnitHeatingTypeWaterCoil))
+                    preSelectionData.heatingType = T_itemgroup.ConstantId.HeatRecoveryUnitHeatingTypeWaterCoil;
 
-                // This check runs after the hot water one, so an item in both groups 124 and 125
-                // ends up with heating type 124.
-                if (itemgroup_ids.Contains(124))// Electric HR
+                // This check runs after the hot water one, so an item in both groups ends up with
+                // the electric heating type.
+                if (itemgroup_ids.Contains(T_itemgroup.ConstantId.HeatRecoveryUnitHeatingTypeElectric))
                 {
-                    preSelectionData.heatingType = 124;
+                    preSelectionData.heatingType = T_itemgroup.ConstantId.HeatRecoveryUnitHeatingTypeElectric;
                     preSelectionData.heatingName = "Electric";
                 }
 
@@ -583,13 +583,13 @@ namespace DalneZa.heatRecoveryUnit
             data.Weight = Helpers.ToDouble(nominalDataTable.weight);
             data.HeatingType = 0;
 
-            // Group 124 becomes HeatingType 1 and group 125 becomes 2; any other value gives 0.
+            // The electric group gives HeatingType 1, the hot water group 2, anything else 0.
             switch (itemGroupId)
             {
-                case 124:
+                case T_itemgroup.ConstantId.HeatRecoveryUnitHeatingTypeElectric:
                     data.HeatingType = 1;
                     break;
-                case 125:
+                case T_itemgroup.ConstantId.HeatRecoveryUnitHeatingTypeWaterCoil:
                     data.HeatingType = 2;
                     break;
             }
