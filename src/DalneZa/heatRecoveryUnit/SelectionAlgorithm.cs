@@ -114,9 +114,9 @@ namespace DalneZa.heatRecoveryUnit
         }
 
         /// <summary>
-        /// Entry point for external callers. The return value is an ErrorCode cast to int, except
-        /// for invalid input, which returns a plain 2. The strings in output are set first so the
-        /// caller never gets a null string back, even on an early return.
+        /// Entry point for external callers. The return value is an ErrorCode cast to int. The
+        /// strings in output are set first so the caller never gets a null string back, even on an
+        /// early return.
         /// </summary>
         [ExportW32(Name = "HeatRecoveryUnitWorkingPointData")]
         public static int GetHeatRecoveryUnit(HRU_INPUT input, ref HRU_OUTPUT output)
@@ -167,11 +167,11 @@ namespace DalneZa.heatRecoveryUnit
                 selectionSet.Input.ElectricHeaterAirTemperatureIn = input.ElectricHeaterAirTemperatureIn == -999 ? double.NaN : input.ElectricHeaterAirTemperatureIn;
 
                 // SoundWeightingFilter must be 0, 1 or 2; any other value, or input the selection
-                // set rejects, returns 2 before any search is run.
+                // set rejects, returns INVALID_INPUT before any search is run.
                 if (!selectionSet.Input.IsValid || (input.SoundWeightingFilter < 0 || input.SoundWeightingFilter > 2))
                 {
                     output.InnerErrorMessage = "Invalid input parameters!";
-                    return 2;
+                    return (int)ErrorCode.INVALID_INPUT;
                 }
 
                 string errorMessage = string.Empty;
@@ -181,21 +181,21 @@ namespace DalneZa.heatRecoveryUnit
                 if (input.IsWinterTemperatureValid)
                 {
                     errCode = SelectionSearch(hruSelection, selectionSet, input, ref output, true);
-                    // SelectionSearch never returns 10 in its shown code, so these message
-                    // branches only fire if it does elsewhere.
-                    if (errCode == 10)
+                    // SelectionSearch never returns OK_WITH_WARNINGS, so these message branches
+                    // do not fire.
+                    if (errCode == (int)ErrorCode.OK_WITH_WARNINGS)
                         errorMessage += "Winter: " + output.InnerErrorMessage;
-                    if (errCode == 4)
+                    if (errCode == (int)ErrorCode.ITEM_OUT_OF_WORKING_RANGE)
                         errorCode = ErrorCode.ITEM_OUT_OF_WORKING_RANGE;
-                    if (errCode == 5)
+                    if (errCode == (int)ErrorCode.OTHER_ERROR)
                         errorCode = ErrorCode.OTHER_ERROR;
                 }
                 if (input.IsSummerTemperatureValid)
                 {
                     errCode = SelectionSearch(hruSelection, selectionSet, input, ref output, false);
-                    if (errCode == 10)
+                    if (errCode == (int)ErrorCode.OK_WITH_WARNINGS)
                         errorMessage += (errorMessage.Length > 0 ? "\r\n" : "") + "Summer: " + output.InnerErrorMessage;
-                    if (errCode == 4)
+                    if (errCode == (int)ErrorCode.ITEM_OUT_OF_WORKING_RANGE)
                         errorCode = ErrorCode.ITEM_OUT_OF_WORKING_RANGE;
                 }
                 // When neither temperature set is valid, one summer-style search still runs so
@@ -204,7 +204,7 @@ namespace DalneZa.heatRecoveryUnit
                 {
                     errorMessage += "Invalid input (temperatures)";
                     errCode = SelectionSearch(hruSelection, selectionSet, input, ref output, false);
-                    if (errCode == 10 || errCode == 4)
+                    if (errCode == (int)ErrorCode.OK_WITH_WARNINGS || errCode == (int)ErrorCode.ITEM_OUT_OF_WORKING_RANGE)
                         errorMessage += (errorMessage.Length > 0 ? "\r\n" : "") + output.InnerErrorMessage;
                 }
 
@@ -218,9 +218,9 @@ namespace DalneZa.heatRecoveryUnit
 
                 // The winter codes were taken above, so a summer search that succeeds does not hide
                 // a winter failure; here the last search's own failure is taken.
-                if (errCode == 4)
+                if (errCode == (int)ErrorCode.ITEM_OUT_OF_WORKING_RANGE)
                     errorCode = ErrorCode.ITEM_OUT_OF_WORKING_RANGE;
-                if (errCode == 5)
+                if (errCode == (int)ErrorCode.OTHER_ERROR)
                     errorCode = ErrorCode.OTHER_ERROR;
 
             }
@@ -287,8 +287,9 @@ namespace DalneZa.heatRecoveryUnit
 
         /// <summary>
         /// Runs one search with the winter or summer climate and copies the first result into
-        /// output. Returns 0 on success, 4 when no working point is found, and 5 when a component
-        /// error code is outside 0 and 3.
+        /// output. Returns ALL_OK on success, ITEM_OUT_OF_WORKING_RANGE when no working point is
+        /// found, and OTHER_ERROR when a component error code is other than Ok and
+        /// ProductUnsupported.
         /// </summary>
         private static int SelectionSearch(SelectionAlgorithm hruSelection, madam.selection.heatRecoveryUnit.SelectionSet selectionSet, HRU_INPUT input, ref HRU_OUTPUT output, bool isWinter)
         {
@@ -466,9 +467,9 @@ namespace DalneZa.heatRecoveryUnit
                 output.FanEfficiencySupply = (output.FanStaticPressureSupply * output.AirflowSupply / output.MotorInputPowerSupply) * 0.1;
                 output.FanEfficiencyExtract = (output.FanStaticPressureExtract * output.AirflowExtract / output.MotorInputPowerExtract) * 0.1;
 
-                // Component codes 0 and 3 count as acceptable; any other code makes the whole
-                // search return 5.
-                List<int> allowedErrorCodes = new List<int>() { 0, 3 };
+                // Component codes Ok and ProductUnsupported count as acceptable; any other code
+                // makes the whole search return OTHER_ERROR.
+                List<int> allowedErrorCodes = new List<int>() { (int)ComponentErrorCode.Ok, (int)ComponentErrorCode.ProductUnsupported };
 
                 if (!allowedErrorCodes.Contains(output.CoilErrorCode) ||
                     !allowedErrorCodes.Contains(output.ElectricHeaterErrorCode) ||
@@ -477,14 +478,14 @@ namespace DalneZa.heatRecoveryUnit
                 {
                     errorMessage = "At least one the component's calculation finished abnormally, please refer to component error codes!";
                     output.InnerErrorMessage = errorMessage;
-                    return 5;
+                    return (int)ErrorCode.OTHER_ERROR;
                 }
                 else
-                    return 0;
+                    return (int)ErrorCode.ALL_OK;
             }
             else
             {
-                errorCode = 4;
+                errorCode = (int)ErrorCode.ITEM_OUT_OF_WORKING_RANGE;
                 output.InnerErrorMessage = "Item exists in database, but for specified parameters working point is outside of range!";
                 return errorCode;
             }
