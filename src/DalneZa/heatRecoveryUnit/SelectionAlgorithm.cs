@@ -293,9 +293,6 @@ namespace DalneZa.heatRecoveryUnit
         /// </summary>
         private static int SelectionSearch(SelectionAlgorithm hruSelection, madam.selection.heatRecoveryUnit.SelectionSet selectionSet, HRU_INPUT input, ref HRU_OUTPUT output, bool isWinter)
         {
-            int errorCode = 0;
-            string errorMessage = string.Empty;
-
             if (isWinter)
             {
                 selectionSet.Input.AirTemperatureFresh = input.AirTemperatureWinterFresh;
@@ -476,8 +473,7 @@ namespace DalneZa.heatRecoveryUnit
                     !allowedErrorCodes.Contains(output.ExchangerErrorCode) ||
                     !allowedErrorCodes.Contains(output.FilterErrorCode))
                 {
-                    errorMessage = "At least one the component's calculation finished abnormally, please refer to component error codes!";
-                    output.InnerErrorMessage = errorMessage;
+                    output.InnerErrorMessage = "At least one the component's calculation finished abnormally, please refer to component error codes!";
                     return (int)ErrorCode.OTHER_ERROR;
                 }
                 else
@@ -485,9 +481,8 @@ namespace DalneZa.heatRecoveryUnit
             }
             else
             {
-                errorCode = (int)ErrorCode.ITEM_OUT_OF_WORKING_RANGE;
                 output.InnerErrorMessage = "Item exists in database, but for specified parameters working point is outside of range!";
-                return errorCode;
+                return (int)ErrorCode.ITEM_OUT_OF_WORKING_RANGE;
             }
         }
 
