@@ -49,7 +49,7 @@ namespace DalneZa
                 // bytes and throws ArgumentException otherwise, and that exception is not caught
                 // here.
                 byte[] guid = (byte[])app.DB.GetDBScalar("SELECT guid FROM dbinfo");
-                dbInfo.Guid = (new Guid((byte [])guid)).ToString();
+                dbInfo.Guid = (new Guid(guid)).ToString();
                 DateTime timestamp = (DateTime)app.DB.GetDBScalar("SELECT timestamp FROM dbinfo");
                 // Invariant culture keeps the month abbreviation the same whatever the machine
                 // locale.
