@@ -11,7 +11,7 @@ namespace DalneZa {
         public static int ItemID(string item_number, int item_version) {
             int item_id = -1;
             if(CurrentApplication.Instance == null) {
-                var app = new selection_dll.SelectionApplication();                
+                new selection_dll.SelectionApplication();
             }
             try {
                 // Single quotes are doubled so the item number stays a single SQL string literal.
@@ -33,9 +33,8 @@ namespace DalneZa {
         /// Unlike the overload above, errors here propagate instead of returning -2.
         /// </summary>
         public static int ItemID(string item_number) {
-            selection_dll.SelectionApplication app;
             if(CurrentApplication.Instance == null)
-            app = new selection_dll.SelectionApplication();
+                new selection_dll.SelectionApplication();
             var db = CurrentApplication.Instance.CreateDBProvider().DB;
             var item = db.GetDBScalar(string.Format("SELECT id FROM [item] WHERE item_number = '{0}';", (item_number ?? string.Empty).Replace("'", "''")));
             int itemId;
@@ -48,7 +47,7 @@ namespace DalneZa {
 
         public static int VersionID(int item_id) {
             if(CurrentApplication.Instance == null) {
-                var app = new selection_dll.SelectionApplication();
+                new selection_dll.SelectionApplication();
             }
             return CurrentApplication.Instance.CreateDBProvider().DB.GetDBScalarInteger(string.Format("SELECT version_id FROM [function] WHERE item_id = {0};", item_id), true);
 
@@ -72,9 +71,8 @@ namespace DalneZa {
         }
 
         public static string[] ItemNumbers() {
-            selection_dll.SelectionApplication app;
             if(CurrentApplication.Instance == null)
-            app = new selection_dll.SelectionApplication();
+                new selection_dll.SelectionApplication();
             var list = new System.Collections.Generic.List<string>();
             var data = CurrentApplication.Instance.CreateDBProvider().DB.GetReaderData("SELECT item_number FROM item");
             foreach(object[] row in data) {
