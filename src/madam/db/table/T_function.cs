@@ -242,12 +242,11 @@ namespace madam.db.table
 			this.m_StepVoltages.Clear();
 			this.m_Directions.Clear();
 			this.m_HasPolynomials = false;
-			Dictionary<string, int> dictionary = new Dictionary<string, int>();
-			foreach (T_function_curve current in this.m_CurvesData)
+			Dictionary<string, int> stepIdsByName = new Dictionary<string, int>();
+			foreach (T_function_curve curve in this.m_CurvesData)
 			{
-				T_function_curve curve = current;
 				this.m_StepNames[curve.identifier] = curve.step_name;
-				dictionary[curve.step_name] = curve.identifier;
+				stepIdsByName[curve.step_name] = curve.identifier;
 				this.m_StepVoltages[curve.identifier] = curve.supply_voltage;
 				// For a duplicate direction and identifier, the first curve stays in the map. Step
 				// name and voltage still take the values of the last curve read.
@@ -262,9 +261,9 @@ namespace madam.db.table
 				// Once any non-zero polynomial has been seen, later curves are not inspected.
 				if (curve.Polynomials.Count > 0 && !this.m_HasPolynomials)
 				{
-					foreach (T_function_polynomial current2 in curve.Polynomials)
+					foreach (T_function_polynomial polynomial in curve.Polynomials)
 					{
-						if (!current2.ZeroPolynomial)
+						if (!polynomial.ZeroPolynomial)
 						{
 							this.m_HasPolynomials = true;
 							break;
@@ -276,44 +275,43 @@ namespace madam.db.table
 					this.m_Directions.Add(curve.direction);
 				}
 			}
-			Dictionary<FunctionDirection, AcuType> dictionary2 = new Dictionary<FunctionDirection, AcuType>();
-			foreach (FunctionDirection current3 in this.Directions)
+			Dictionary<FunctionDirection, AcuType> referenceTypes = new Dictionary<FunctionDirection, AcuType>();
+			foreach (FunctionDirection direction in this.Directions)
 			{
-				FunctionDirection direction = current3;
 				AcuType referenceType;
 				AcuType calcType;
 				AcuType surroundingType;
 				T_function.GetReferenceType(this.m_AcousticData, direction, out referenceType, out calcType, out surroundingType);
-				dictionary2[direction] = referenceType;
+				referenceTypes[direction] = referenceType;
 			}
-			foreach (T_function_acoustic current4 in this.AcousticData)
+			foreach (T_function_acoustic acoustic in this.AcousticData)
 			{
-				AcuType acuType = AcuType.None;
-				dictionary2.TryGetValue(current4.direction, out acuType);
+				AcuType referenceType = AcuType.None;
+				referenceTypes.TryGetValue(acoustic.direction, out referenceType);
 				// Acoustic rows without a step name take it from their identifier. Rows that have
 				// a name are re-pointed to the identifier of the curve with that name.
-				if (current4.step_name == string.Empty && this.GetStepName(current4.identifier) != string.Empty)
+				if (acoustic.step_name == string.Empty && this.GetStepName(acoustic.identifier) != string.Empty)
 				{
-					current4.step_name = this.GetStepName(current4.identifier);
+					acoustic.step_name = this.GetStepName(acoustic.identifier);
 				}
 				else
 				{
-					if (dictionary.ContainsKey(current4.step_name))
+					if (stepIdsByName.ContainsKey(acoustic.step_name))
 					{
-						current4.identifier = dictionary[current4.step_name];
+						acoustic.identifier = stepIdsByName[acoustic.step_name];
 					}
 				}
 				// Only rows on the reference side with positive speed and pressure are rescaled.
 				// The system line through the measured point is solved against the step's pressure
 				// curve, and the speed at that flow becomes the new speed.
-				if (current4.speed > 0.0 && current4.air_pressure > 0.0 && acuType == current4.type)
+				if (acoustic.speed > 0.0 && acoustic.air_pressure > 0.0 && referenceType == acoustic.type)
 				{
-					T_function_curve curve2 = this.GetCurve(current4.direction, current4.identifier);
-					T_function_polynomial polynomial = curve2.GetPolynomial(PolyType.Pressure);
-					double x = FunctionCalculator.Solve(CalculationMethod.SystemLine, polynomial, current4.air_flow, current4.air_pressure, false).X;
-					T_function_polynomial polynomial2 = curve2.GetPolynomial(PolyType.Speed);
-					double y = polynomial2.Calculate(x);
-					current4.Recalculate(current4.speed, y);
+					T_function_curve curve = this.GetCurve(acoustic.direction, acoustic.identifier);
+					T_function_polynomial pressurePolynomial = curve.GetPolynomial(PolyType.Pressure);
+					double x = FunctionCalculator.Solve(CalculationMethod.SystemLine, pressurePolynomial, acoustic.air_flow, acoustic.air_pressure, false).X;
+					T_function_polynomial speedPolynomial = curve.GetPolynomial(PolyType.Speed);
+					double y = speedPolynomial.Calculate(x);
+					acoustic.Recalculate(acoustic.speed, y);
 				}
 			}
 			// Step ids are the union over all directions, sorted ascending, and
@@ -324,121 +322,119 @@ namespace madam.db.table
 			// Must run before the boundary curves are built, so those also get linear efficiency,
 			// SFP and total-pressure lines.
 			this.AddCalculatedFunctions();
-			foreach (FunctionDirection current5 in this.m_Directions)
+			foreach (FunctionDirection direction in this.m_Directions)
 			{
-				FunctionDirection direction2 = current5;
 				// Pairs each step with the next higher one. A pair is skipped in a direction where
 				// either step has no curve.
 				for (int i = 0; i < this.m_StepIDs.Count - 1; i++)
 				{
-					T_function_curve curve3 = this.m_CurveMap[direction2, this.m_StepIDs[i]];
-					T_function_curve curve4 = this.m_CurveMap[direction2, this.m_StepIDs[i + 1]];
-					if (curve3 != null && curve4 != null)
+					T_function_curve lowerCurve = this.m_CurveMap[direction, this.m_StepIDs[i]];
+					T_function_curve upperCurve = this.m_CurveMap[direction, this.m_StepIDs[i + 1]];
+					if (lowerCurve != null && upperCurve != null)
 					{
-						this.MakeBoundaryFunction(curve3, curve4, FunctionBoundary.Min);
-						this.MakeBoundaryFunction(curve3, curve4, FunctionBoundary.Max);
+						this.MakeBoundaryFunction(lowerCurve, upperCurve, FunctionBoundary.Min);
+						this.MakeBoundaryFunction(lowerCurve, upperCurve, FunctionBoundary.Max);
 					}
 				}
 			}
 		}
 		protected void MakeBoundaryFunction(T_function_curve curve1, T_function_curve curve2, FunctionBoundary boundary)
 		{
-			double num = (boundary == FunctionBoundary.Min) ? curve1.xmin_work : curve1.xmax_work;
-			double num2 = (boundary == FunctionBoundary.Min) ? curve2.xmin_work : curve2.xmax_work;
+			double flow1 = (boundary == FunctionBoundary.Min) ? curve1.xmin_work : curve1.xmax_work;
+			double flow2 = (boundary == FunctionBoundary.Min) ? curve2.xmin_work : curve2.xmax_work;
 			// When neither step has a working limit on this side, no boundary curve or boundary
 			// acoustics are made for the pair.
-			if (num == 0.0 && num2 == 0.0)
+			if (flow1 == 0.0 && flow2 == 0.0)
 			{
 				return;
 			}
 			// Equal working limits would make the slope below divide by zero, so the second point
 			// is moved by one unit of flow.
-			if (num == num2)
+			if (flow1 == flow2)
 			{
-				num2 += 1.0;
+				flow2 += 1.0;
 			}
 			// The boundary curve starts as a clone of the lower step. It keeps curve1's direction
 			// and identifier, which becomes its key in the boundary map.
-			T_function_curve t_function_curve = (T_function_curve)curve1.Clone();
-			double xmin = Math.Min(num, num2);
-			t_function_curve.xmin_work = xmin;
-			t_function_curve.xmin = xmin;
-			double xmax = Math.Max(num, num2);
-			t_function_curve.xmax_work = xmax;
-			t_function_curve.xmax = xmax;
+			T_function_curve boundaryCurve = (T_function_curve)curve1.Clone();
+			double xmin = Math.Min(flow1, flow2);
+			boundaryCurve.xmin_work = xmin;
+			boundaryCurve.xmin = xmin;
+			double xmax = Math.Max(flow1, flow2);
+			boundaryCurve.xmax_work = xmax;
+			boundaryCurve.xmax = xmax;
 			// Loops over curve1's polynomial types, calculated ones included, and reads the same
 			// type from curve2.
 			foreach (PolyType current in curve1.PolynomialTypes)
 			{
-				T_function_polynomial polynomial = curve1.GetPolynomial(current);
+				T_function_polynomial polynomial1 = curve1.GetPolynomial(current);
 				T_function_polynomial polynomial2 = curve2.GetPolynomial(current);
 				// Both end values are clamped into each polynomial's own y range, so the line
 				// never goes past what the step curves allow.
-				double num3 = Math.Min(polynomial.ymax, Math.Max(polynomial.ymin, polynomial.Calculate(num)));
-				double num4 = Math.Min(polynomial2.ymax, Math.Max(polynomial2.ymin, polynomial2.Calculate(num2)));
-				T_function_polynomial t_function_polynomial = new T_function_polynomial();
-				t_function_polynomial.Curve = t_function_curve;
-				// Slope of the straight line through the two clamped end points. With num=100,
-				// num2=200, num3=50 and num4=30, x1 = (50-30)/(100-200) = -0.2.
-				t_function_polynomial.x1 = (num3 - num4) / (num - num2);
-				// Intercept chosen so the line passes through (num, num3). Continuing the example,
+				double y1 = Math.Min(polynomial1.ymax, Math.Max(polynomial1.ymin, polynomial1.Calculate(flow1)));
+				double y2 = Math.Min(polynomial2.ymax, Math.Max(polynomial2.ymin, polynomial2.Calculate(flow2)));
+				T_function_polynomial line = new T_function_polynomial();
+				line.Curve = boundaryCurve;
+				// Slope of the straight line through the two clamped end points. With flow1=100,
+				// flow2=200, y1=50 and y2=30, the slope is (50-30)/(100-200) = -0.2.
+				line.x1 = (y1 - y2) / (flow1 - flow2);
+				// Intercept chosen so the line passes through (flow1, y1). Continuing the example,
 				// x0 = 50 - (-0.2*100) = 70, so the line gives 30 at 200.
-				t_function_polynomial.x0 = num3 - t_function_polynomial.x1 * num;
-				t_function_polynomial.type = current;
-				t_function_curve.AddPolynomial(t_function_polynomial);
+				line.x0 = y1 - line.x1 * flow1;
+				line.type = current;
+				boundaryCurve.AddPolynomial(line);
 			}
-			this.m_BoundaryCurveMap[t_function_curve.direction, t_function_curve.identifier, boundary] = t_function_curve;
+			this.m_BoundaryCurveMap[boundaryCurve.direction, boundaryCurve.identifier, boundary] = boundaryCurve;
 			if (this.m_AcousticData.Count > 0)
 			{
 				AcuType eRef;
-				AcuType acuType;
-				AcuType acuType2;
-				T_function.GetReferenceType(this.m_AcousticData, t_function_curve.direction, out eRef, out acuType, out acuType2);
+				AcuType calcType;
+				AcuType surroundingType;
+				T_function.GetReferenceType(this.m_AcousticData, boundaryCurve.direction, out eRef, out calcType, out surroundingType);
 				List<T_function_acoustic> list = new List<T_function_acoustic>();
-				var array = new[]
+				var points = new[]
 				{
-					new { curve = curve1, x = num },
-					new { curve = curve2, x = num2 }
+					new { curve = curve1, x = flow1 },
+					new { curve = curve2, x = flow2 }
 				};
-				var array2 = array;
-				for (int i = 0; i < array2.Length; i++)
+				for (int i = 0; i < points.Length; i++)
 				{
-					var point = array2[i];
+					var point = points[i];
 					List<T_function_acoustic> acoustics = this.GetAcoustics(point.curve.direction, eRef, point.curve.identifier);
-					T_function_polynomial polynomial3 = point.curve.GetPolynomial(PolyType.Speed);
+					T_function_polynomial speedPolynomial = point.curve.GetPolynomial(PolyType.Speed);
 					// If either end has no reference-side acoustics or no speed polynomial, the
 					// whole pair gets no boundary acoustics, even if the first end already
 					// succeeded.
-					if (acoustics.Count == 0 || polynomial3 == null)
+					if (acoustics.Count == 0 || speedPolynomial == null)
 					{
 						list.Clear();
 						break;
 					}
-					double num5 = double.MaxValue;
-					T_function_acoustic t_function_acoustic = null;
+					double nearestDistance = double.MaxValue;
+					T_function_acoustic acoustic = null;
 					// Picks the measured point whose air flow is nearest the boundary flow. On a
 					// tie, the first one in list order is kept.
 					for (int j = 0; j < acoustics.Count; j++)
 					{
-						double num6 = Math.Abs(point.x - acoustics[j].air_flow);
-						if (num6 < num5)
+						double distance = Math.Abs(point.x - acoustics[j].air_flow);
+						if (distance < nearestDistance)
 						{
-							t_function_acoustic = acoustics[j];
-							num5 = num6;
+							acoustic = acoustics[j];
+							nearestDistance = distance;
 						}
 					}
 					// Works on a copy, so the measured row in AcousticData is left unchanged.
-					t_function_acoustic = (T_function_acoustic)t_function_acoustic.Clone();
-					double num7 = polynomial3.Calculate(t_function_acoustic.air_flow);
-					double num8 = polynomial3.Calculate(point.x);
+					acoustic = (T_function_acoustic)acoustic.Clone();
+					double measuredSpeed = speedPolynomial.Calculate(acoustic.air_flow);
+					double boundarySpeed = speedPolynomial.Calculate(point.x);
 					// Rescales the sound data from the speed at the measured flow to the speed at
 					// the boundary flow, both read from the same step's speed polynomial.
-					t_function_acoustic.Recalculate(num7, num8);
-					t_function_acoustic.air_flow = point.x;
+					acoustic.Recalculate(measuredSpeed, boundarySpeed);
+					acoustic.air_flow = point.x;
 					// Both end points are filed under the lower step's identifier, matching the
 					// key of the boundary curve.
-					t_function_acoustic.identifier = curve1.identifier;
-					list.Add(t_function_acoustic);
+					acoustic.identifier = curve1.identifier;
+					list.Add(acoustic);
 				}
 				// Boundary acoustics are collected per boundary side only. Direction and
 				// identifier are filtered on read.
@@ -509,18 +505,18 @@ namespace madam.db.table
 		public List<T_function_acoustic> GetAcoustics(FunctionDirection direction, AcuType type, int identifier, FunctionBoundary? boundary)
 		{
 			List<T_function_acoustic> list = new List<T_function_acoustic>(this.m_AcousticData.Capacity);
-			List<T_function_acoustic> list2 = null;
+			List<T_function_acoustic> source = null;
 			if (boundary.HasValue)
 			{
-				this.m_BoundaryAcousticData.TryGetValue(boundary.Value, out list2);
+				this.m_BoundaryAcousticData.TryGetValue(boundary.Value, out source);
 			}
 			else
 			{
-				list2 = this.m_AcousticData;
+				source = this.m_AcousticData;
 			}
-			if (list2 != null)
+			if (source != null)
 			{
-				foreach (T_function_acoustic current in list2)
+				foreach (T_function_acoustic current in source)
 				{
 					if (current.direction == direction && current.type == type && current.identifier == identifier)
 					{
@@ -613,46 +609,46 @@ namespace madam.db.table
 				// fc.* comes first in the row, so the first column after the T_function_curve
 				// columns belongs to the joined step view. That column is null when the LEFT JOIN
 				// finds no step in this language.
-				int num2 = _T_function_curve.Columns.Count;
-				int num3 = num2 + 2;
+				int stepColumn = _T_function_curve.Columns.Count;
+				int stepNameColumn = stepColumn + 2;
 				while (reader.Read())
 				{
 					T_function_curve t_function_curve = new T_function_curve(this);
 					t_function_curve.Read(reader);
-					if (!reader.IsDBNull(num2))
+					if (!reader.IsDBNull(stepColumn))
 					{
 						// The step name is read from the column two past the first joined one.
 						// Without a match, the curve keeps the step_name it read itself.
-						t_function_curve.step_name = reader.GetString(num3);
+						t_function_curve.step_name = reader.GetString(stepNameColumn);
 					}
 					this.CurvesData.Add(t_function_curve);
 				}
 				reader.NextResult();
 				while (reader.Read())
 				{
-					T_function_polynomial t_function_polynomial = new T_function_polynomial((ISIDBProvider)this);
+					T_function_polynomial t_function_polynomial = new T_function_polynomial(this);
 					t_function_polynomial.Read(reader);
 					t_function_polynomial.CheckZeroPolynomial();
-					T_function_curve t_function_curve2 = null;
+					T_function_curve owner = null;
 					foreach (T_function_curve current in this.CurvesData)
 					{
 						if (current.id == t_function_polynomial.function_curve_id)
 						{
-							t_function_curve2 = current;
+							owner = current;
 							break;
 						}
 					}
 					// Every polynomial row must belong to a curve already read from the previous
 					// result set.
-					Assertion.Assert(t_function_curve2 != null);
-					t_function_curve2.AddPolynomial(t_function_polynomial);
-					t_function_polynomial.Curve = t_function_curve2;
+					Assertion.Assert(owner != null);
+					owner.AddPolynomial(t_function_polynomial);
+					t_function_polynomial.Curve = owner;
 				}
 				reader.NextResult();
 				List<object[]> readerData = this.DB.GetReaderData(reader);
-				foreach (object[] current2 in readerData)
+				foreach (object[] row in readerData)
 				{
-					this.SetItemGroup((int)current2[0]);
+					this.SetItemGroup((int)row[0]);
 				}
 			}
 			finally
@@ -734,24 +730,24 @@ namespace madam.db.table
 		}
 		public static void GetReferenceType(List<T_function_acoustic> acoustics, FunctionDirection direction, out AcuType eRef, out AcuType eCalc, out AcuType eSurRef)
 		{
-			int num = 0;
-			int num2 = 0;
+			int inletCount = 0;
+			int outletCount = 0;
 			foreach (T_function_acoustic current in acoustics)
 			{
 				if (current.direction == direction)
 				{
 					if (current.type == AcuType.Inlet)
 					{
-						num++;
+						inletCount++;
 					}
 					if (current.type == AcuType.Outlet)
 					{
-						num2++;
+						outletCount++;
 					}
 				}
 			}
 			// On equal counts, including no acoustics at all, inlet is the reference side.
-			if (num < num2)
+			if (inletCount < outletCount)
 			{
 				eRef = AcuType.Outlet;
 				eCalc = AcuType.Inlet;
