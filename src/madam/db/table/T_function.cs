@@ -674,11 +674,11 @@ namespace madam.db.table
 			// When several groups match, the last one read decides the mode.
 			switch (groupId)
 			{
-			case 127:
-			case 132:
+			case T_itemgroup.ConstantId.HeatRecoveryUnitElectronicRegulated:
+			case T_itemgroup.ConstantId.FanStepless:
 				this.RequiredCalculationMode = CalculationMode.Stepless;
 				return;
-			case 133:
+			case T_itemgroup.ConstantId.FanTransformer:
 				this.RequiredCalculationMode = CalculationMode.Step;
 				return;
 			default:
@@ -762,8 +762,8 @@ namespace madam.db.table
 		{
 			int itemId = (int)keys[0];
 			int versionId = (int)keys[1];
-			// The cache always loads with language 1.
-			int lang = 1;
+			// The cache always loads in English.
+			int lang = GUITextManager.ConstId.English;
 			this.LoadFunctionFromDB(itemId, versionId, lang);
 		}
 		int ICachedObject.CacheTTLSeconds
