@@ -111,7 +111,7 @@ namespace DalneZa.Tests
 		{
 			HRU_OUTPUT listed, other;
 
-			// 4853 is in MagicNumberItemList; HRU-500 has the same exchanger at the same flows.
+			// 4853 is in RaisedPressureDropItemList; HRU-500 has the same exchanger at the same flows.
 			WorkingPointTests.Run(WorkingPointTests.Input("4853"), out listed);
 			HRU_INPUT input = WorkingPointTests.Input("HRU-500");
 			input.ItemVersion = 1;

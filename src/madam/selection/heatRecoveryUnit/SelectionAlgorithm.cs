@@ -318,7 +318,7 @@ namespace madam.selection.heatRecoveryUnit
 						else
 						{
                             // add 15% to the pressure drops of the listed items
-                            if (MagicNumberItemList.ItemNumbers.Contains(p.item_number))
+                            if (RaisedPressureDropItemList.ItemNumbers.Contains(p.item_number))
                             {
                                 result.AirPressureDropSupply *= 1.15;
                                 result.AirPressureDropExhaust *= 1.15;

@@ -6,7 +6,7 @@ namespace madam.selection.heatRecoveryUnit
 	/// Item numbers whose heat exchanger air pressure drops are raised by 15 percent during
 	/// selection.
 	/// </summary>
-	class MagicNumberItemList
+	class RaisedPressureDropItemList
 	{
         /// <summary>
         /// Entries are matched exactly against the item number with Contains. Repeated entries
