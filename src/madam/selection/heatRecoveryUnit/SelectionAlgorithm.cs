@@ -139,9 +139,9 @@ namespace madam.selection.heatRecoveryUnit
 			calc.CalculatedTypes.Remove(FunctionPointDataType.Current);
 			calc.CalculatedTypes.Remove(FunctionPointDataType.Efficiency);
 
-            // With the default tolerances, tolerance is 1.00 and tolerance2 is 1.15.
-            double tolerance = (100 - UnderSizeTolerance) / 100d;
-            double tolerance2 = (100d + OverSizeTolerance) / 100d;
+            // With the default tolerances, minFlowRatio is 1.00 and maxFlowRatio is 1.15.
+            double minFlowRatio = (100 - UnderSizeTolerance) / 100d;
+            double maxFlowRatio = (100d + OverSizeTolerance) / 100d;
 
 			foreach (SelectionFindHeatRecoveryUnit p in candidateList)
 			{
@@ -173,7 +173,7 @@ namespace madam.selection.heatRecoveryUnit
                 double lowestflow = f1sup / input.AirFlowSupply;
                 double diffp = p1sup / input.AirPressureSupply;
 
-                if (lowestflow < tolerance || lowestflow > tolerance2)
+                if (lowestflow < minFlowRatio || lowestflow > maxFlowRatio)
 				{
 					continue;
 				}
@@ -195,9 +195,8 @@ namespace madam.selection.heatRecoveryUnit
 					// the first module that supports it is used.
 					result.FilterErrorCode = ComponentErrorCode.ProductUnsupported;
 
-					foreach (ComponentModule c in filterComponentList)
+					foreach (ComponentModule m in filterComponentList)
 					{
-						ComponentModule m = (ComponentModule)c;
 						if (m.IsItemSupported(result.itemId))
 						{
 							((IFilter)m).Calculate(result.itemId, result.WorkSupplyAirFlow, out FilterOutput fo);
@@ -212,9 +211,8 @@ namespace madam.selection.heatRecoveryUnit
 						}
 					}
 
-					foreach (ComponentModule c in extractFilterComponentList)
+					foreach (ComponentModule m in extractFilterComponentList)
 					{
-						ComponentModule m = (ComponentModule)c;
 						if (m.IsItemSupported(result.itemId))
 						{
 							((IFilter)m).Calculate(result.itemId, result.WorkExtractAirFlow, out FilterOutput fo);
@@ -269,9 +267,8 @@ namespace madam.selection.heatRecoveryUnit
 					// include no casing loss.
 					double casingPdSupply = 0;
 					double casingPdExhaust = 0;
-					foreach (ComponentModule c in casingComponentList)
+					foreach (ComponentModule m in casingComponentList)
 					{
-						ComponentModule m = (ComponentModule)c;
 						if (m.IsItemSupported(result.itemId))
 						{
 							((ICasing)m).Calculate(result.itemId, result.WorkSupplyAirFlow, out casingPdSupply);
@@ -289,9 +286,8 @@ namespace madam.selection.heatRecoveryUnit
 					if (!double.IsNaN(input.AirTemperatureFresh) && !double.IsNaN(input.AirTemperatureExtract))
 					{
 						ComponentCalculationResult hrCalcRes = ComponentCalculationResult.ItemNotSupported;
-						foreach (ComponentModule c in hrComponentList)
+						foreach (ComponentModule m in hrComponentList)
 						{
-							ComponentModule m = (ComponentModule)c;
 							if (m.IsItemSupported(result.itemId))
 							{
 								hrCalcRes = ((IExchangerCalculator)m).Calculate(result.itemId, result, result);
@@ -354,9 +350,8 @@ namespace madam.selection.heatRecoveryUnit
 									coilInput.AirTemperatureOut = input.CoilAirTemperatureOut;
 									coilInput.CoilPowerOutput = input.CoilPowerOutput;
 
-									foreach (ComponentModule c in waterCoilComponentList)
+									foreach (ComponentModule m in waterCoilComponentList)
 									{
-										ComponentModule m = (ComponentModule)c;
 										if (m.IsItemSupported(result.itemId))
 										{
 											hrCalcRes = ((IWaterCoilCalculator)m).Calculate(result.itemId, result.versionId, coilInput, result);
@@ -390,17 +385,17 @@ namespace madam.selection.heatRecoveryUnit
 								if (!double.IsNaN(input.ElectricHeaterAirTemperatureIn))
 									calcAirTemp = input.ElectricHeaterAirTemperatureIn;
 
-								// Despite its name, this value is a mass flow in kg/s: the airflow
-								// divided by 1000 times the density. For 1000 l/s at 1.2 kg/m3 it
-								// gives 1.2 kg/s. The density takes the humidity as a fraction.
-								double densityOfAir =
+								// The air mass flow in kg/s: the airflow divided by 1000 times the
+								// density. For 1000 l/s at 1.2 kg/m3 it gives 1.2 kg/s. The density
+								// takes the humidity as a fraction.
+								double airMassFlow =
 									result.WorkSupplyAirFlow / 1000 *
 									Thermodynamics.MoistAirDensity(calcAirTemp, input.ExternalPressure, result.AirRelativeHumiditySupply / 100.0);
 
 								// Uses a specific heat of 1005 J/(kg·K). For example, 3000 W over
 								// 1.2 kg/s gives a rise of about 2.5 K.
 								double tempRise =
-									p.electric_heating_power / (densityOfAir * 1005);
+									p.electric_heating_power / (airMassFlow * 1005);
 
 								double tempWanted =
 									double.IsNaN(input.AirTemperatureSupply) ?
@@ -470,9 +465,8 @@ namespace madam.selection.heatRecoveryUnit
 						coilInput.AirTemperatureOut = double.NaN;
 						coilInput.CoilPowerOutput = double.NaN;
 
-						foreach (ComponentModule c in waterCoilComponentList)
+						foreach (ComponentModule m in waterCoilComponentList)
 						{
-							ComponentModule m = (ComponentModule)c;
 							if (m.IsItemSupported(result.itemId))
 							{
 								((IWaterCoilCalculator)m).Calculate(result.itemId, result.versionId, coilInput, result);
