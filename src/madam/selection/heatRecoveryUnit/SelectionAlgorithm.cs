@@ -325,7 +325,7 @@ namespace madam.selection.heatRecoveryUnit
 						// air.
 						if (input.AirTemperatureFresh < input.AirTemperatureExtract)
 						{
-							if (p.heatingType == 125)
+							if (p.heatingType == T_itemgroup.ConstantId.HeatRecoveryUnitHeatingTypeWaterCoil)
 							{
 								hrCalcRes = ComponentCalculationResult.ItemNotSupported;
 
@@ -378,7 +378,7 @@ namespace madam.selection.heatRecoveryUnit
 									}
 								}
 							}
-							else if (p.heatingType == 124)
+							else if (p.heatingType == T_itemgroup.ConstantId.HeatRecoveryUnitHeatingTypeElectric)
 							{
 								double calcAirTemp = result.ExchangerTempSupply;
 								
@@ -453,7 +453,7 @@ namespace madam.selection.heatRecoveryUnit
 					}
 
 					// make calculation with outdoors conditions
-					if (!waterCoilCalculated && p.heatingType == 125)
+					if (!waterCoilCalculated && p.heatingType == T_itemgroup.ConstantId.HeatRecoveryUnitHeatingTypeWaterCoil)
 					{
 						coilInput.AirTemperatureIn = -5;
 						coilInput.WaterTempIn = 60;
