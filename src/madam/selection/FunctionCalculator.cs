@@ -736,12 +736,10 @@ namespace madam.selection
 			double pp = 0.0;
 
 			ArrayList matrixList = new ArrayList();
-			SetpointCurveInfo sc;
 			T_function_curve curve;
 			T_function_polynomial poly;
-			foreach (SetpointCurveInfo var in source.Curves)
+			foreach (SetpointCurveInfo sc in source.Curves)
 			{
-				sc = (SetpointCurveInfo)var;
 				curve = m_Function.GetCurve(m_CalculatdDirection,sc.curveId);
 				
 				// Flow is scaled by ratio; curves whose scaled flow leaves the work range do not
@@ -769,9 +767,8 @@ namespace madam.selection
 				pp = v * q * q;
 
 				setpoint[FunctionPointDataType.Flow] = q;
-				foreach(SetpointCurveInfo var in source.Curves)
+				foreach(SetpointCurveInfo sc in source.Curves)
 				{
-					sc = (SetpointCurveInfo)var;
 					curve = m_Function.GetCurve(m_CalculatdDirection,sc.curveId);
 					poly = curve.GetPolynomial(PolyType.Pressure);
 					// Each curve is solved again on the new system line and keeps its old rate.
