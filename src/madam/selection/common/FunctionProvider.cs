@@ -113,9 +113,8 @@ namespace madam.selection.common {
 				// A later row with the same item and version replaces the earlier one in
 				// m_Functions.
 				foreach (T_function function in functions) {
-					T_function func=function;
-					m_Functions[func.item_id,func.version_id]=func;
-					functionsById[func.id]=func;
+					m_Functions[function.item_id,function.version_id]=function;
+					functionsById[function.id]=function;
 				}
 
 				foreach (T_function_curve curve in curves) {
@@ -143,8 +142,7 @@ namespace madam.selection.common {
 				// Runs only after curves, polynomials, acoustics and groups are attached, so each
 				// function sees its full data.
 				foreach (T_function function in functions) {
-					T_function func=function;
-					func.SynchronizeFromDBData();
+					function.SynchronizeFromDBData();
 				}
 
 			}
