@@ -27,16 +27,16 @@ namespace madam.db.table
 		/// <returns>True if loaded</returns>
 		public bool Load(int id, int lang)
 		{
-			bool f = false;
+			bool loaded = false;
 			// rs_id anchors the row on the id alone. The two left joins fetch the
 			// requested-language and English texts, so a row comes back whenever the id exists in
 			// any language.
-			string text = "SELECT rs.text, rs_en.text FROM [rs_long] rs_id LEFT JOIN [rs_long] rs ON rs.id = rs_id.id AND rs.lang = " + lang +
+			string sql = "SELECT rs.text, rs_en.text FROM [rs_long] rs_id LEFT JOIN [rs_long] rs ON rs.id = rs_id.id AND rs.lang = " + lang +
 				" LEFT JOIN [rs_long] rs_en ON rs_en.id = rs_id.id AND rs_en.lang = " + core.res.GUITextManager.ConstId.English + " WHERE rs_id.id=" + id;
 			IDataReader reader = null;
 			try
 			{
-				reader = DB.GetDataReader(text);
+				reader = DB.GetDataReader(sql);
 				// Only the first row is read. An unknown id leaves text, id and lang unchanged and
 				// returns false.
 				if (reader.Read())
@@ -46,7 +46,7 @@ namespace madam.db.table
 					m_EnglishText = reader.IsDBNull(1) ? string.Empty : reader.GetString(1);
 					this.id = id;
 					this.lang = lang;
-					f = true;
+					loaded = true;
 				}
 			}
 			finally
@@ -56,7 +56,7 @@ namespace madam.db.table
 					reader.Close();
 				}
 			}
-			return f;
+			return loaded;
 		}
 
 		/// <summary>
@@ -81,7 +81,7 @@ namespace madam.db.table
 		public override int Update()
 		{
 			proc.update_rs_long up = new proc.update_rs_long(this);
-			int res = (int)up.Execute(this.id, this.lang, this.text);
+			int res = up.Execute(this.id, this.lang, this.text);
 			// A zero id means a new record, so the procedure's result becomes its id.
 			if (this.id == 0) this.id = res;
 			return res;
