@@ -102,17 +102,17 @@ namespace madam.db.table
 
 		public static int Update(ISIDBProvider provider, int id, int lang, string text, int session)
 		{
-			T_rs obj;
+			T_rs record;
 
-			obj = new T_rs(provider);
-			obj.lang = lang;
-			obj.id = id;
-			obj.text = text;
-			obj.session = session;
+			record = new T_rs(provider);
+			record.lang = lang;
+			record.id = id;
+			record.text = text;
+			record.session = session;
 
-			obj.Update();
+			record.Update();
 
-			return obj.id;
+			return record.id;
 		}
 
 		/// <summary>
