@@ -23,12 +23,12 @@ namespace madam.selection {
 			if (curve.Function != null) {
 				double diameter = curve.Function.GetDiameter(curve.direction);
 				// This is the area of a circle with the given diameter (for example, d = 0.2 gives
-				// about 0.0314). The variable is named vel, but it holds an area.
-				double vel = Math.PI * Math.Pow(diameter / 2, 2);
+				// about 0.0314).
+				double area = Math.PI * Math.Pow(diameter / 2, 2);
 				// A zero diameter gives zero area. In that case x2 keeps the value set by the base
 				// constructor, so there is no division by zero.
-				if (vel != 0)
-					x2 = 1.25 / (1000000 * Math.Pow(vel, 2)) / 2;
+				if (area != 0)
+					x2 = 1.25 / (1000000 * Math.Pow(area, 2)) / 2;
 			}
 			// Only a curve with identifier 1 adds a cloned copy of itself to the function's
 			// ExtraCurvesData. Both the polynomial and the curve are cloned, so the extra curve
