@@ -54,12 +54,12 @@ namespace madam {
 				if (m_Errors.Count == 0)
 					return base.Message;
 				GUITextBuilder builder = new GUITextBuilder();
-				bool b = false;
+				bool separate = false;
 				foreach (IGUIText message in m_Errors) {
-					if (b)
+					if (separate)
 						builder.Append("; ");
 					builder.Append(message);
-					b = true;
+					separate = true;
 				}
 				return builder;
 			}
