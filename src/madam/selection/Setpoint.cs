@@ -2,6 +2,7 @@ using core.util;
 using core.res;
 using System.Collections;
 using System.Collections.Generic;
+using madam.db.table;
 
 namespace madam.selection
 {
@@ -111,29 +112,29 @@ namespace madam.selection
 		#region Static stuff
 
 		/// <summary>
-		/// Unknown types map to 0. Pressure and Totalpressure share the quantity 4.
+		/// Unknown types map to 0. Pressure and Totalpressure share the air pressure quantity.
 		/// </summary>
 		public static int GetQuantityForType (FunctionPointDataType type)
 		{
 			switch (type)
 			{
 				case FunctionPointDataType.Current:
-					return 2;
+					return T_quantity.ConstantId.Current;
 				case FunctionPointDataType.Power:
-					return 3;
+					return T_quantity.ConstantId.Power;
 				case FunctionPointDataType.Pressure:
 				case FunctionPointDataType.Totalpressure:
-					return 4;
+					return T_quantity.ConstantId.AirPressure;
 				case FunctionPointDataType.Speed:
-					return 5;
+					return T_quantity.ConstantId.Revolutions;
 				case FunctionPointDataType.Efficiency:
-					return 16;
+					return T_quantity.ConstantId.Percent;
 				case FunctionPointDataType.Sfp:
-					return 15;
+					return T_quantity.ConstantId.Sfp;
 				case FunctionPointDataType.Flow:
-					return 1;
+					return T_quantity.ConstantId.AirFlow;
 				case FunctionPointDataType.Voltage:
-					return 6;
+					return T_quantity.ConstantId.Voltage;
 				default:
 					return 0;
 			}
