@@ -10,6 +10,7 @@ using core.web;
 
 using db.table;
 
+using madam.db.table;
 using madam.item;
 
 namespace madam.selection.heatRecoveryUnit
@@ -21,45 +22,45 @@ namespace madam.selection.heatRecoveryUnit
             // The slice ranges below depend on this order: columns 0–6 are nominal data, 7–16 work
             // point, and 17–24 heating.
             Columns.Add(new GUIResourceString("generic.name"), true);
-            Columns.Add(new GUIResourceString("parameter.voltage"), 6);
+            Columns.Add(new GUIResourceString("parameter.voltage"), T_quantity.ConstantId.Voltage);
             Columns.Add(new GUIResourceString("parameter.heating_type"));
-            Columns.Add(new GUIResourceString("parameter.heating_power"), 3);
-            Columns.Add(new GUIResourceString("parameter.fan_power"), 3);
-            Columns.Add(new GUIResourceString("parameter.fuse"), 2);
-            Columns.Add(new GUIResourceString("parameter.weight"), 12);
+            Columns.Add(new GUIResourceString("parameter.heating_power"), T_quantity.ConstantId.Power);
+            Columns.Add(new GUIResourceString("parameter.fan_power"), T_quantity.ConstantId.Power);
+            Columns.Add(new GUIResourceString("parameter.fuse"), T_quantity.ConstantId.Current);
+            Columns.Add(new GUIResourceString("parameter.weight"), T_quantity.ConstantId.Weight);
 
             Columns.Add(new GUITextBuilder(new GUIResourceString("parameter.air_flow"),
                 " (", new GUIResourceString("diagram.sound.supply"),
-                ")"), 1, new ColumnSetpointData(FunctionDirection.AhuSupply, FunctionPointDataType.Flow));
+                ")"), T_quantity.ConstantId.AirFlow, new ColumnSetpointData(FunctionDirection.AhuSupply, FunctionPointDataType.Flow));
             Columns.Add(new GUITextBuilder(new GUIResourceString("parameter.air_flow"),
                 " (", new GUIResourceString("diagram.sound.extract"),
-                ")"), 1, new ColumnSetpointData(FunctionDirection.AhuExhaust, FunctionPointDataType.Flow));
+                ")"), T_quantity.ConstantId.AirFlow, new ColumnSetpointData(FunctionDirection.AhuExhaust, FunctionPointDataType.Flow));
 
             Columns.Add(new GUITextBuilder(new GUIResourceString("parameter.static_pressure"),
                 " (", new GUIResourceString("diagram.sound.supply"),
-                ")"), 4, new ColumnSetpointData(FunctionDirection.AhuSupply, FunctionPointDataType.Pressure));
+                ")"), T_quantity.ConstantId.AirPressure, new ColumnSetpointData(FunctionDirection.AhuSupply, FunctionPointDataType.Pressure));
             Columns.Add(new GUITextBuilder(new GUIResourceString("parameter.static_pressure"),
                 " (", new GUIResourceString("diagram.sound.extract"),
-                ")"), 4, new ColumnSetpointData(FunctionDirection.AhuExhaust, FunctionPointDataType.Pressure));
+                ")"), T_quantity.ConstantId.AirPressure, new ColumnSetpointData(FunctionDirection.AhuExhaust, FunctionPointDataType.Pressure));
 
             Columns.Add(new GUITextBuilder(new GUIResourceString("parameter.power"),
                 " (", new GUIResourceString("diagram.sound.supply"),
-                ")"), 3, new ColumnSetpointData(FunctionDirection.AhuSupply, FunctionPointDataType.Power));
+                ")"), T_quantity.ConstantId.Power, new ColumnSetpointData(FunctionDirection.AhuSupply, FunctionPointDataType.Power));
             Columns.Add(new GUITextBuilder(new GUIResourceString("parameter.power"),
                 " (", new GUIResourceString("diagram.sound.extract"),
-                ")"), 3, new ColumnSetpointData(FunctionDirection.AhuExhaust, FunctionPointDataType.Power));
+                ")"), T_quantity.ConstantId.Power, new ColumnSetpointData(FunctionDirection.AhuExhaust, FunctionPointDataType.Power));
 
-            Columns.Add(new GUIResourceString("diagram.function.sfp"), 15, new ColumnSetpointData(FunctionDirection.AhuSupply, FunctionPointDataType.Sfp));
+            Columns.Add(new GUIResourceString("diagram.function.sfp"), T_quantity.ConstantId.Sfp, new ColumnSetpointData(FunctionDirection.AhuSupply, FunctionPointDataType.Sfp));
 
-            Columns.Add(new GUIResourceString("diagram.sound.supply"), 11);
-            Columns.Add(new GUIResourceString("diagram.sound.extract"), 11);
-            Columns.Add(new GUIResourceString("diagram.sound.surrounding"), 11);
+            Columns.Add(new GUIResourceString("diagram.sound.supply"), T_quantity.ConstantId.SoundPowerLevel);
+            Columns.Add(new GUIResourceString("diagram.sound.extract"), T_quantity.ConstantId.SoundPowerLevel);
+            Columns.Add(new GUIResourceString("diagram.sound.surrounding"), T_quantity.ConstantId.SoundPowerLevel);
 
-            Columns.Add(new GUIResourceString("parameter.thermal_efficiency"), 16);
-            Columns.Add(new GUIResourceString("parameter.recovery_temp"), 10);
-            Columns.Add(new GUIResourceString("parameter.supply_air_temp"), 10);
-            Columns.Add(new GUIResourceString("parameter.missing_heating_power"), 3);
-            Columns.Add(new GUIResourceString("parameter.water_temp"), 10);
+            Columns.Add(new GUIResourceString("parameter.thermal_efficiency"), T_quantity.ConstantId.Percent);
+            Columns.Add(new GUIResourceString("parameter.recovery_temp"), T_quantity.ConstantId.Temperature);
+            Columns.Add(new GUIResourceString("parameter.supply_air_temp"), T_quantity.ConstantId.Temperature);
+            Columns.Add(new GUIResourceString("parameter.missing_heating_power"), T_quantity.ConstantId.Power);
+            Columns.Add(new GUIResourceString("parameter.water_temp"), T_quantity.ConstantId.Temperature);
             Columns.Add(new GUIResourceString("parameter.water_flow"), new GUIResourceString("selection.unit.l_per_s"));
             Columns.Add(new GUIResourceString("parameter.water_velocity"), new GUIResourceString("selection.unit.m_per_s"));
             Columns.Add(new GUIResourceString("parameter.water_pres_drop"), new GUIResourceString("selection.unit.kpa"));
