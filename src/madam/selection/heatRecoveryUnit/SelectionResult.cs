@@ -54,25 +54,25 @@ namespace madam.selection.heatRecoveryUnit {
         }
 
         #region Result columns
-        public string Name { get { return GetString(0); } set { m_Data[0] = value; } }
-        public string Voltage { get { return GetString(1); } set { m_Data[1] = value; } }
-        public string HeatingType { get { return GetString(2); } set { m_Data[2] = value; } }
-        public double HeatingPower { get { return GetDouble(3); } set { m_Data[3] = value; } }
-        public string FanPower { get { return GetString(4); } set { m_Data[4] = value; } }
-        public string Fuse { get { return GetString(5); } set { m_Data[5] = value; } }
-        public double Weight { get { return GetDouble(6); } set { m_Data[6] = value; } }
-        public double WorkSupplyAirFlow { get { return GetDouble(7); } set { m_Data[7] = value; } }
-        public double WorkExtractAirFlow { get { return GetDouble(8); } set { m_Data[8] = value; } }
-        public double WorkSupplyPressure { get { return GetDouble(9); } set { m_Data[9] = value; } }
-        public double WorkExtractPressure { get { return GetDouble(10); } set { m_Data[10] = value; } }
-        public double WorkSupplyPower { get { return GetDouble(11); } set { m_Data[11] = value; } }
-        public double WorkExtractPower { get { return GetDouble(12); } set { m_Data[12] = value; } }
-        public double WorkSFP { get { return GetDouble(13); } set { m_Data[13] = value; } }
-        public double MissingHeatingPower { get { return GetDouble(20); } set { m_Data[20] = value; } }
-        public string WaterTemperature { get { return GetString(21); } set { m_Data[21] = value; } }
-        public double WaterFlow { get { return GetDouble(22); } set { m_Data[22] = value; } }
-        public double WaterVelocity { get { return GetDouble(23); } set { m_Data[23] = value; } }
-        public double WaterPressureDrop { get { return GetDouble(24); } set { m_Data[24] = value; } }
+        public string Name { get { return GetString(Columns.Name); } set { m_Data[Columns.Name] = value; } }
+        public string Voltage { get { return GetString(Columns.Voltage); } set { m_Data[Columns.Voltage] = value; } }
+        public string HeatingType { get { return GetString(Columns.HeatingType); } set { m_Data[Columns.HeatingType] = value; } }
+        public double HeatingPower { get { return GetDouble(Columns.HeatingPower); } set { m_Data[Columns.HeatingPower] = value; } }
+        public string FanPower { get { return GetString(Columns.FanPower); } set { m_Data[Columns.FanPower] = value; } }
+        public string Fuse { get { return GetString(Columns.Fuse); } set { m_Data[Columns.Fuse] = value; } }
+        public double Weight { get { return GetDouble(Columns.Weight); } set { m_Data[Columns.Weight] = value; } }
+        public double WorkSupplyAirFlow { get { return GetDouble(Columns.WorkSupplyAirFlow); } set { m_Data[Columns.WorkSupplyAirFlow] = value; } }
+        public double WorkExtractAirFlow { get { return GetDouble(Columns.WorkExtractAirFlow); } set { m_Data[Columns.WorkExtractAirFlow] = value; } }
+        public double WorkSupplyPressure { get { return GetDouble(Columns.WorkSupplyPressure); } set { m_Data[Columns.WorkSupplyPressure] = value; } }
+        public double WorkExtractPressure { get { return GetDouble(Columns.WorkExtractPressure); } set { m_Data[Columns.WorkExtractPressure] = value; } }
+        public double WorkSupplyPower { get { return GetDouble(Columns.WorkSupplyPower); } set { m_Data[Columns.WorkSupplyPower] = value; } }
+        public double WorkExtractPower { get { return GetDouble(Columns.WorkExtractPower); } set { m_Data[Columns.WorkExtractPower] = value; } }
+        public double WorkSFP { get { return GetDouble(Columns.WorkSFP); } set { m_Data[Columns.WorkSFP] = value; } }
+        public double MissingHeatingPower { get { return GetDouble(Columns.MissingHeatingPower); } set { m_Data[Columns.MissingHeatingPower] = value; } }
+        public string WaterTemperature { get { return GetString(Columns.WaterTemperature); } set { m_Data[Columns.WaterTemperature] = value; } }
+        public double WaterFlow { get { return GetDouble(Columns.WaterFlow); } set { m_Data[Columns.WaterFlow] = value; } }
+        public double WaterVelocity { get { return GetDouble(Columns.WaterVelocity); } set { m_Data[Columns.WaterVelocity] = value; } }
+        public double WaterPressureDrop { get { return GetDouble(Columns.WaterPressureDrop); } set { m_Data[Columns.WaterPressureDrop] = value; } }
         #endregion
 
         #region ICoilOutput
@@ -86,15 +86,15 @@ namespace madam.selection.heatRecoveryUnit {
             // The sound total is worked out on first read and cached in the column. A later change
             // to the acoustic data is not picked up unless the slot is reset to null. A NaN result
             // is cached as well, so a missing spectrum is not looked up again.
-            get { if (m_Data[14] == null) m_Data[14] =  GetSoundTotal(global::db.table.FunctionDirection.AhuSupply, AcuType.Outlet); return GetDouble(14); }
+            get { if (m_Data[Columns.SoundSupply] == null) m_Data[Columns.SoundSupply] =  GetSoundTotal(global::db.table.FunctionDirection.AhuSupply, AcuType.Outlet); return GetDouble(Columns.SoundSupply); }
         }
         public double SoundExtract {
-            get { if (m_Data[15] == null) m_Data[15] = GetSoundTotal(global::db.table.FunctionDirection.AhuExhaust, AcuType.Inlet); return GetDouble(15); }
+            get { if (m_Data[Columns.SoundExtract] == null) m_Data[Columns.SoundExtract] = GetSoundTotal(global::db.table.FunctionDirection.AhuExhaust, AcuType.Inlet); return GetDouble(Columns.SoundExtract); }
         }
         public double SoundSurrounding {
             // Surrounding sound is read from the supply direction's acoustic data, not the
             // exhaust's.
-            get { if (m_Data[16] == null) m_Data[16] = GetSoundTotal(global::db.table.FunctionDirection.AhuSupply, AcuType.Surrounding); return GetDouble(16); }
+            get { if (m_Data[Columns.SoundSurrounding] == null) m_Data[Columns.SoundSurrounding] = GetSoundTotal(global::db.table.FunctionDirection.AhuSupply, AcuType.Surrounding); return GetDouble(Columns.SoundSurrounding); }
         }
 
         /// <summary>
@@ -213,7 +213,7 @@ namespace madam.selection.heatRecoveryUnit {
 		public FunctionPointType Type { get { return FunctionPointType.WorkingPoint; } set { } }
 		public FunctionPointSource Source { get { return FunctionPointSource.Selection; } set { } }
 
-		public System.Collections.Generic.ICollection<SetpointCustom> CustomData { get { List<SetpointCustom> lst = null; return lst; } }
+		public System.Collections.Generic.ICollection<SetpointCustom> CustomData { get { return null; } }
 		public IGUIText CustomDataName { get { return new GUIResourceString("selection.tab.heating"); } }
 		#endregion
 		#endregion
@@ -256,14 +256,14 @@ namespace madam.selection.heatRecoveryUnit {
         /// Exchanger efficiency and recovery temperature share report columns 17 and 18. Writing
         /// either one changes what the report shows.
         /// </summary>
-        public double ExchangeEfficiencySupply { get { return GetDouble(17); } set { m_Data[17] = value; } }
-        public double ExchangerTempSupply { get { return GetDouble(18); } set { m_Data[18] = value; } }
+        public double ExchangeEfficiencySupply { get { return GetDouble(Columns.RecoveryEfficiency); } set { m_Data[Columns.RecoveryEfficiency] = value; } }
+        public double ExchangerTempSupply { get { return GetDouble(Columns.RecoveryAirTemp); } set { m_Data[Columns.RecoveryAirTemp] = value; } }
         public double ExchangerTempExhaust { get; set; }
         /// <summary>
         /// The same column that AirTemperature writes to. Whichever of the coil or the exchanger
         /// sets it last wins.
         /// </summary>
-        public double SupplyAirTemp { get { return GetDouble(19); } set { m_Data[19] = value; } }
+        public double SupplyAirTemp { get { return GetDouble(Columns.SupplyAirTemp); } set { m_Data[Columns.SupplyAirTemp] = value; } }
         public double ExchangerTransferredPower { get; set; }
         #endregion
 
