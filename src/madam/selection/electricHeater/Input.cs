@@ -42,44 +42,44 @@ namespace madam.selection.electricHeater
       {
          get 
          {
-            return this.GetDouble(0);
+            return this.GetDouble(Fields.AirFlow);
          } // get
          set
          {
-            this.SetValue(0, value);
+            this.SetValue(Fields.AirFlow, value);
          } // set
       } // AirFlow
       public double AirTemperatureIn
       {
          get
          {
-            return this.GetDouble(1);
+            return this.GetDouble(Fields.InAirTemperature);
          } // get
          set
          {
-            this.SetValue(1, value);
+            this.SetValue(Fields.InAirTemperature, value);
          } // set
       } // AirTemperatureIn
       public double AirTemperatureOut
       {
          get
          {
-            return this.GetDouble(2);
+            return this.GetDouble(Fields.OutAirTemperature);
          } // get
          set
          {
-            this.SetValue(2, value);
+            this.SetValue(Fields.OutAirTemperature, value);
          } // set
       } // AirTemperatureOut
       public string Types
       {
          get
          {
-            return this.GetString(3);
+            return this.GetString(Fields.Types);
          } // get
          set
          {
-            this.SetValue(3, value);
+            this.SetValue(Fields.Types, value);
          } // set
       } // Types 
       public override bool IsValid
