@@ -45,22 +45,22 @@ namespace madam.selection.heatingCoil
       {
          get
          {
-            return this.GetString(4);
+            return this.GetString(Fields.WaterTemperature);
          } // get
          set
          {
             // base.SetValue is the object path, so this override is not re-entered.
-            base.SetValue(4, value);
+            base.SetValue(Fields.WaterTemperature, value);
             // Accepts "in/out" such as "80/60", giving 80 and 60, or a single whole number such as
             // "80", giving 80 and 0; anything else resets both to 0.
             string[] values = value == null ? new string[0] : value.Split('/');
-            short a;
+            short whole;
             if (values.Length == 2) {
                m_WaterInTemp = StringFormat.TryParseDouble(values[0]);
                m_WaterOutTemp = StringFormat.TryParseDouble(values[1]);
             }
-            else if (short.TryParse(value, out a)) {
-               m_WaterInTemp = a;
+            else if (short.TryParse(value, out whole)) {
+               m_WaterInTemp = whole;
                m_WaterOutTemp = 0;
             }
             else {
