@@ -124,8 +124,6 @@ namespace madam.selection.component.heatExchanger
 			}
 		}
 
-		protected static int __t;
-
 		/// <summary>
 		/// Values compared against heatexout[0] after a native call. Codes of 1000 and above are
 		/// exchanger-specific and the lower ones are runtime or file errors; the enum name ends up
@@ -176,7 +174,7 @@ namespace madam.selection.component.heatExchanger
 		/// </summary>
 		public ComponentCalculationResult Calculate(int itemId, IExchangerInput input, IExchangerOutput output)
 		{
-			ItemComponent exchanger = GetComponent(itemId, 0);
+			ItemComponent exchanger = GetComponent(itemId, AHUStorage.UnitId.HeatExchanger);
 			if (exchanger == null)
 				return ComponentCalculationResult.ItemNotSupported;
 
@@ -191,16 +189,16 @@ namespace madam.selection.component.heatExchanger
 			ph.InletAirPressure = input.ExternalPressure;
 			// Humidity inputs are percentages and the thermodynamic helpers take a fraction, so 45
 			// % becomes 0.45.
-			double cph = input.AirHumiditySupply / 100.0;
-			double whh = input.AirHumidityExhaust / 100.0;
+			double coldHumidity = input.AirHumiditySupply / 100.0;
+			double warmHumidity = input.AirHumidityExhaust / 100.0;
 			// Volume flow divided by 1000 times density, split evenly over parallel units. For
 			// example, 2000 /1000 * 1.2 / 2 = 1.2 per unit.
-			ph.ColdAirMassFlowIn = input.AirFlowSupply / 1000 * Thermodynamics.MoistAirDensity(input.AirTempSupply, ph.InletAirPressure, cph) / numberOfComps;
+			ph.ColdAirMassFlowIn = input.AirFlowSupply / 1000 * Thermodynamics.MoistAirDensity(input.AirTempSupply, ph.InletAirPressure, coldHumidity) / numberOfComps;
 			ph.ColdAirTemperatureIn = input.AirTempSupply;
-			ph.ColdAirAbsoluteMoistureIn = Thermodynamics.RelativeToAbsoluteHumidity(input.AirTempSupply, ph.InletAirPressure, cph); ;
-			ph.WarmAirMassFlowIn = input.AirFlowExhaust / 1000 * Thermodynamics.MoistAirDensity(input.AirTempExhaust, ph.InletAirPressure, whh) / numberOfComps;
+			ph.ColdAirAbsoluteMoistureIn = Thermodynamics.RelativeToAbsoluteHumidity(input.AirTempSupply, ph.InletAirPressure, coldHumidity);
+			ph.WarmAirMassFlowIn = input.AirFlowExhaust / 1000 * Thermodynamics.MoistAirDensity(input.AirTempExhaust, ph.InletAirPressure, warmHumidity) / numberOfComps;
 			ph.WarmAirTemperatureIn = input.AirTempExhaust;
-			ph.WarmAirAbsoluteMoistureIn = Thermodynamics.RelativeToAbsoluteHumidity(input.AirTempExhaust, ph.InletAirPressure, whh); ;
+			ph.WarmAirAbsoluteMoistureIn = Thermodynamics.RelativeToAbsoluteHumidity(input.AirTempExhaust, ph.InletAirPressure, warmHumidity);
 			ph.ShapeOfUnevenFlow = 0.0;
 			ph.NumberOfSteps = 1.0;
 			ph.HeatexType = data.Type;
@@ -328,7 +326,7 @@ namespace madam.selection.component.heatExchanger
 		static Heatex()
 		{
 			// ensure that the module is active
-			Heatex ex = new Heatex();
+			new Heatex();
 		}
 
 		protected Heatex()
