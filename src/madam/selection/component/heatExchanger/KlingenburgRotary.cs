@@ -22,7 +22,7 @@ namespace madam.selection.component.heatExchanger
 
 		public ComponentCalculationResult Calculate (int itemId, IExchangerInput input, IExchangerOutput output)
 		{
-			ItemComponent itemComp = this.GetComponent(itemId,0);
+			ItemComponent itemComp = this.GetComponent(itemId,AHUStorage.UnitId.HeatExchanger);
 			if (itemComp==null)
 				return ComponentCalculationResult.ItemNotSupported;
 
@@ -46,16 +46,15 @@ namespace madam.selection.component.heatExchanger
 			data.RHExhaust = input.AirHumidityExhaust;
 			data.RotorType = (int)rotor.Type;
 			data.RotorDiameter = rotor.Diameter;
-			RotorOutput output1;
-			output1 = new RotorOutput ();
+			RotorOutput calcOutput = new RotorOutput ();
 
 			ErrorMessages err;
 			try
 			{
-				Calculate (ref data, ref output1);
+				Calculate (ref data, ref calcOutput);
 				// The native code reports its status as a double. It is truncated to int and then
 				// mapped onto ErrorMessages.
-				err = (ErrorMessages) ((int) output1.ErrorMessage);
+				err = (ErrorMessages) ((int) calcOutput.ErrorMessage);
 			}
 			catch (Exception)
 			{
@@ -70,33 +69,33 @@ namespace madam.selection.component.heatExchanger
 				// up returning the "Risk of freezing" warning.
 				case ErrorMessages.RiskOfFreezing:
 				case ErrorMessages.ProgramOld:
-					output.ExchangerTempSupply = output1.TemperatureSupply_Outlet;
-					output.ExchangerTempExhaust = output1.TemperatureExhaust_Outlet;
-					output.ExchangeEfficiencySupply = output1.SensibleEfficiencySupply;
-					output.AirPressureDropSupply = output1.PressureDropSupply;
-					output.AirPressureDropExhaust = output1.PressureDropExhaust;
-					output.AirRelativeHumiditySupply = output1.RHSupply_Outlet;
-					output.AirRelativeHumidityExhaust = output1.RHExhaust_Outlet;
-					output.ExchangerTransferredPower = Math.Abs (output1.SensibleHeatSupply) * numComponents;
+					output.ExchangerTempSupply = calcOutput.TemperatureSupply_Outlet;
+					output.ExchangerTempExhaust = calcOutput.TemperatureExhaust_Outlet;
+					output.ExchangeEfficiencySupply = calcOutput.SensibleEfficiencySupply;
+					output.AirPressureDropSupply = calcOutput.PressureDropSupply;
+					output.AirPressureDropExhaust = calcOutput.PressureDropExhaust;
+					output.AirRelativeHumiditySupply = calcOutput.RHSupply_Outlet;
+					output.AirRelativeHumidityExhaust = calcOutput.RHExhaust_Outlet;
+					output.ExchangerTransferredPower = Math.Abs (calcOutput.SensibleHeatSupply) * numComponents;
 					output.ExchangerType = ExchangerType.Rotary;
-					output.ExchangerCondensate = (output1.CondensateExhaust+output1.CondensateSupply)/60 * numComponents;//Convert to g/min
+					output.ExchangerCondensate = (calcOutput.CondensateExhaust+calcOutput.CondensateSupply)/60 * numComponents;//Convert to g/min
 	
 					// The second call reuses the same input with fixed temperatures and exhaust
-					// humidity, and it overwrites output1. For that reason, every field from the
+					// humidity, and it overwrites calcOutput. For that reason, every field from the
 					// first run must be copied above this point. Supply humidity and the flows
 					// stay as given, and the status of this call is not checked.
 					data.TemperatureSupply = 5;
 					data.TemperatureExhaust = 25;
 					data.RHExhaust = 27;
-					Calculate(ref data, ref output1);
-					output.ExchangeEfficiencySupplyEN308=output1.SensibleEfficiencySupply;
+					Calculate(ref data, ref calcOutput);
+					output.ExchangeEfficiencySupplyEN308=calcOutput.SensibleEfficiencySupply;
 
 					// Correction factors are applied only after both runs, so they act on the
 					// EN308 efficiency as well.
 					HeatExchangerModule.ApplyCorrectionFactors(rotor.CorrectionFactors,output);
 
 
-					return (int) err == (int) ErrorMessages.NoError ? 
+					return err == ErrorMessages.NoError ? 
 						ComponentCalculationResult.Ok : new ComponentCalculationResult(
 						ComponentCalculationStatus.Warning, "Risk of freezing");
 				default:
