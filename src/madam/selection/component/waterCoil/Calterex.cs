@@ -42,18 +42,18 @@ namespace madam.selection.component.waterCoil
             // starts at 19.
             double mintemp = input.AirTemperatureIn + sign;
             // Evaporators have no water inlet temperature to bound the search, so the upper bound
-            // is 0 and temp2 stays 0.
+            // is 0 and outletWaterTemp stays 0.
             double maxtemp = (par.CoilType==3 /*evaporator*/ ) ? 0 : input.WaterTempIn;
 
             // The search only runs when the caller fixed neither outlet temperature nor flow;
             // evaporators never search.
             bool uselp = input.WaterTempOut == 0 && input.CoilFluidFlow == 0 && par.CoilType != 3;
 
-            double temp2 = 0;
+            double outletWaterTemp = 0;
             // Starting at the rounded midpoint: with bounds 21 and 60 the first try is
             // Math.Round(40.5) = 40 (banker's rounding).
             if (par.CoilType != 3)
-                temp2 = uselp ? Math.Round(mintemp + (maxtemp - mintemp) / 2) : input.WaterTempOut;
+                outletWaterTemp = uselp ? Math.Round(mintemp + (maxtemp - mintemp) / 2) : input.WaterTempOut;
 
             int tryCounter = 0;
             // Input and output objects are reused across iterations, so fields set in one pass
@@ -147,9 +147,9 @@ namespace madam.selection.component.waterCoil
                 {
                     ci.FldTemperatureInlet = input.WaterTempIn;
 
-                    // A temp2 of 0 is read as "no outlet temperature", so the fluid flow is given
-                    // instead; a real outlet temperature of exactly 0 cannot be requested.
-                    if (temp2 == 0)
+                    // An outletWaterTemp of 0 is read as "no outlet temperature", so the fluid flow
+                    // is given instead; a real outlet temperature of exactly 0 cannot be requested.
+                    if (outletWaterTemp == 0)
                     {
                         ci.ModeFluidFlow = 1;
                         ci.FldVolumetricFlowInlet = input.CoilFluidFlow * 3.6;
@@ -161,7 +161,7 @@ namespace madam.selection.component.waterCoil
                         ci.ModeFluidFlow = 2;
 
                         // 241000
-                        ci.FldTemperatureOutlet = temp2;
+                        ci.FldTemperatureOutlet = outletWaterTemp;
                     }
                 }
 
@@ -195,20 +195,20 @@ namespace madam.selection.component.waterCoil
                     break;
 
                 double dt = co.AirTemperatureOutlet - input.AirTemperatureOut;
-                // Stops when within 0.1 K of target, or when temp2 sits exactly 1 K from the water
-                // inlet, the clamp limit reached below.
-                if (Math.Abs(dt) < 0.1 || Math.Abs(temp2 - input.WaterTempIn) == 1)
+                // Stops when within 0.1 K of target, or when outletWaterTemp sits exactly 1 K from
+                // the water inlet, the clamp limit reached below.
+                if (Math.Abs(dt) < 0.1 || Math.Abs(outletWaterTemp - input.WaterTempIn) == 1)
                     break;
 
                 //allitasuk maxot vagy minot                
-                if (dt * sign > 0) maxtemp = temp2;
-                else mintemp = temp2;
+                if (dt * sign > 0) maxtemp = outletWaterTemp;
+                else mintemp = outletWaterTemp;
 
-                temp2 = mintemp + (maxtemp - mintemp) / 2;
+                outletWaterTemp = mintemp + (maxtemp - mintemp) / 2;
                 // Outlet water must stay at least 1 K away from the inlet water temperature in the
                 // direction of heat flow.
-                if (input.Type == CoilType.Heater) temp2 = Math.Min(input.WaterTempIn - 1, temp2);
-                else temp2 = Math.Max(input.WaterTempIn + 1, temp2);
+                if (input.Type == CoilType.Heater) outletWaterTemp = Math.Min(input.WaterTempIn - 1, outletWaterTemp);
+                else outletWaterTemp = Math.Max(input.WaterTempIn + 1, outletWaterTemp);
 
 
                 tryCounter++;
