@@ -493,7 +493,6 @@ namespace madam.selection.component.waterCoil
         {
             ItemComponent itemComponent = GetComponent(itemId, versionId);
             if (itemComponent == null) return ComponentCalculationResult.ItemNotSupported;
-            if (itemComponent == null) return ComponentCalculationResult.ItemNotSupported;
             if (input == null) return ComponentCalculationResult.InputError;
             // A target air outlet temperature must be at least 1 K above the air inlet and at
             // least 1 K below the water inlet.
@@ -593,7 +592,7 @@ namespace madam.selection.component.waterCoil
                 }
             }
 
-            var cr = (CachedResult)null;
+            CachedResult cr = null;
             if (m_CacheResults)
             {
                 cr = new CachedResult();
@@ -1035,9 +1034,9 @@ namespace madam.selection.component.waterCoil
 			// Returns the invoker's result as-is; callers treat true as a usable run.
 			data.Prepare();
 			var simu = new RoenEstFailSafeInvoker();
-			bool isError=false;
-			isError = simu.Invoke(ref data);
-			return isError;
+			bool success=false;
+			success = simu.Invoke(ref data);
+			return success;
 		}
 		#endregion
 
