@@ -206,16 +206,16 @@ namespace madam.selection.fan {
 		/// </summary>
 		public double this[FunctionPointDataType type] {
 			get {
-				object obj = SetpointMap[type];
-				if(obj != null) {
-					return GetDouble((int)obj);
+				object column = SetpointMap[type];
+				if(column != null) {
+					return GetDouble((int)column);
 				}
 				return 0.0;
 			}
 			set {
-				object obj = SetpointMap[type];
-				if(obj != null) {
-					m_Data[(int)obj] = value;
+				object column = SetpointMap[type];
+				if(column != null) {
+					m_Data[(int)column] = value;
 				}
 			}
 		}
@@ -228,12 +228,12 @@ namespace madam.selection.fan {
 				return null;
 			}
 			set {
-				object obj = AcousticMap[type];
-				if(obj != null) {
+				object column = AcousticMap[type];
+				if(column != null) {
 					// Only element 8 of the A-weighted octave band data is kept, as a single
 					// number. A null value throws here.
 					var bandData = value.FrequencyBands(AcousticFilter.A, AcousticBands.Octave, true, true);
-					m_Data[(int)obj] = bandData[8];
+					m_Data[(int)column] = bandData[8];
 				}
 			}
 		}
@@ -261,9 +261,9 @@ namespace madam.selection.fan {
 		}
 
 		public double GetAcu(AcuType type) {
-			object obj = AcousticMap[type];
-			if(obj != null) {
-				return GetDouble((int)obj);
+			object column = AcousticMap[type];
+			if(column != null) {
+				return GetDouble((int)column);
 			}
 			return 0.0;
 		}
