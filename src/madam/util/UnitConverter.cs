@@ -1,4 +1,5 @@
 using core.util;
+using madam.db.table;
 
 namespace madam.util
 {
@@ -8,7 +9,7 @@ namespace madam.util
 		/// Fahrenheit is handled here because it needs an offset besides a scale; other units go to
 		/// the base converter.
 		/// </summary>
-		private const int TemperatureFahrenheitUnitId = 13;
+		private const int TemperatureFahrenheitUnitId = T_unit.ConstantId.FAHRENHEIT;
 
 		public override double GetConverted( int quantityId, double number )
 		{
