@@ -50,13 +50,7 @@ namespace madam.db.table
 		}
 		public bool LoadOnItem(int itemId, int versionId)
 		{
-			return base.LoadOnWhere(string.Concat(new object[]
-			{
-				"[item_id]=",
-				itemId,
-				" AND [version_id]=",
-				versionId
-			}));
+			return base.LoadOnWhere("[item_id]=" + itemId + " AND [version_id]=" + versionId);
 		}
 		public static FunctionDirection GetDirectionType(MeasurementDataPart part)
 		{
@@ -581,14 +575,7 @@ namespace madam.db.table
 				stringBuilder.Append(" ON [function_curve_id] = function_curve.id");
 				stringBuilder.Append(" AND function_curve.function_id=" + this.id);
 				stringBuilder.Append(" ORDER BY [function_curve_id];");
-				stringBuilder.Append(string.Concat(new object[]
-				{
-					"SELECT itemgroup_id  FROM item_itemgroup  WHERE [item_id]=",
-					this.item_id,
-					" AND [version_id] IN (0,",
-					this.version_id,
-					")"
-				}));
+				stringBuilder.Append("SELECT itemgroup_id  FROM item_itemgroup  WHERE [item_id]=" + this.item_id + " AND [version_id] IN (0," + this.version_id + ")");
 				reader = this.DB.GetDataReader(stringBuilder.ToString());
 				while (reader.Read())
 				{
