@@ -359,10 +359,10 @@ namespace madam.db.table
 			boundaryCurve.xmax = xmax;
 			// Loops over curve1's polynomial types, calculated ones included, and reads the same
 			// type from curve2.
-			foreach (PolyType current in curve1.PolynomialTypes)
+			foreach (PolyType type in curve1.PolynomialTypes)
 			{
-				T_function_polynomial polynomial1 = curve1.GetPolynomial(current);
-				T_function_polynomial polynomial2 = curve2.GetPolynomial(current);
+				T_function_polynomial polynomial1 = curve1.GetPolynomial(type);
+				T_function_polynomial polynomial2 = curve2.GetPolynomial(type);
 				// Both end values are clamped into each polynomial's own y range, so the line
 				// never goes past what the step curves allow.
 				double y1 = Math.Min(polynomial1.ymax, Math.Max(polynomial1.ymin, polynomial1.Calculate(flow1)));
@@ -375,7 +375,7 @@ namespace madam.db.table
 				// Intercept chosen so the line passes through (flow1, y1). Continuing the example,
 				// x0 = 50 - (-0.2*100) = 70, so the line gives 30 at 200.
 				line.x0 = y1 - line.x1 * flow1;
-				line.type = current;
+				line.type = type;
 				boundaryCurve.AddPolynomial(line);
 			}
 			this.m_BoundaryCurveMap[boundaryCurve.direction, boundaryCurve.identifier, boundary] = boundaryCurve;
@@ -587,9 +587,9 @@ namespace madam.db.table
 				this.AcousticData.Clear();
 				while (reader.Read())
 				{
-					T_function_acoustic t_function_acoustic = new T_function_acoustic(this);
-					t_function_acoustic.Read(reader);
-					this.AcousticData.Add(t_function_acoustic);
+					T_function_acoustic acoustic = new T_function_acoustic(this);
+					acoustic.Read(reader);
+					this.AcousticData.Add(acoustic);
 				}
 				reader.NextResult();
 				this.CurvesData.Clear();
@@ -600,26 +600,26 @@ namespace madam.db.table
 				int stepNameColumn = stepColumn + 2;
 				while (reader.Read())
 				{
-					T_function_curve t_function_curve = new T_function_curve(this);
-					t_function_curve.Read(reader);
+					T_function_curve curve = new T_function_curve(this);
+					curve.Read(reader);
 					if (!reader.IsDBNull(stepColumn))
 					{
 						// The step name is read from the column two past the first joined one.
 						// Without a match, the curve keeps the step_name it read itself.
-						t_function_curve.step_name = reader.GetString(stepNameColumn);
+						curve.step_name = reader.GetString(stepNameColumn);
 					}
-					this.CurvesData.Add(t_function_curve);
+					this.CurvesData.Add(curve);
 				}
 				reader.NextResult();
 				while (reader.Read())
 				{
-					T_function_polynomial t_function_polynomial = new T_function_polynomial(this);
-					t_function_polynomial.Read(reader);
-					t_function_polynomial.CheckZeroPolynomial();
+					T_function_polynomial polynomial = new T_function_polynomial(this);
+					polynomial.Read(reader);
+					polynomial.CheckZeroPolynomial();
 					T_function_curve owner = null;
 					foreach (T_function_curve current in this.CurvesData)
 					{
-						if (current.id == t_function_polynomial.function_curve_id)
+						if (current.id == polynomial.function_curve_id)
 						{
 							owner = current;
 							break;
@@ -628,8 +628,8 @@ namespace madam.db.table
 					// Every polynomial row must belong to a curve already read from the previous
 					// result set.
 					Assertion.Assert(owner != null);
-					owner.AddPolynomial(t_function_polynomial);
-					t_function_polynomial.Curve = owner;
+					owner.AddPolynomial(polynomial);
+					polynomial.Curve = owner;
 				}
 				reader.NextResult();
 				List<object[]> readerData = this.DB.GetReaderData(reader);
@@ -696,24 +696,24 @@ namespace madam.db.table
 		}
 		public IGUIText DisplayStepName(int identifier, FunctionDirection direction, double voltage)
 		{
-			GUITextBuilder gUITextBuilder = new GUITextBuilder();
+			GUITextBuilder builder = new GUITextBuilder();
 			switch (direction)
 			{
 			case FunctionDirection.AhuExhaust:
-				gUITextBuilder.Append(new GUIResourceString("diagram.sound.extract"));
-				gUITextBuilder.Append(": ");
+				builder.Append(new GUIResourceString("diagram.sound.extract"));
+				builder.Append(": ");
 				break;
 			case FunctionDirection.AhuSupply:
-				gUITextBuilder.Append(new GUIResourceString("diagram.sound.supply"));
-				gUITextBuilder.Append(": ");
+				builder.Append(new GUIResourceString("diagram.sound.supply"));
+				builder.Append(": ");
 				break;
 			}
-			gUITextBuilder.Append(new GUIResourceString("generic.step"));
-			gUITextBuilder.Append(" " + this.GetStepName(identifier) + "; ");
-			gUITextBuilder.Append(new GUINumber(voltage));
-			gUITextBuilder.Append(" ");
-			gUITextBuilder.Append(new GUIResourceString("diagram.symbol.volt"));
-			return gUITextBuilder;
+			builder.Append(new GUIResourceString("generic.step"));
+			builder.Append(" " + this.GetStepName(identifier) + "; ");
+			builder.Append(new GUINumber(voltage));
+			builder.Append(" ");
+			builder.Append(new GUIResourceString("diagram.symbol.volt"));
+			return builder;
 		}
 		public static void GetReferenceType(List<T_function_acoustic> acoustics, FunctionDirection direction, out AcuType eRef, out AcuType eCalc, out AcuType eSurRef)
 		{
