@@ -67,8 +67,8 @@ namespace madam.selection.fan {
 			double airflow;
 			double pressure;
 
-			double origAirflow = airflow = selectionInput.Airflow;
-			double origPressure = pressure = selectionInput.AirPressure;
+			airflow = selectionInput.Airflow;
+			pressure = selectionInput.AirPressure;
 
 			// Every candidate is solved against the same requested airflow and pressure along a
 			// system line through that point.
