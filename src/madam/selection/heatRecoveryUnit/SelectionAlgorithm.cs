@@ -168,12 +168,11 @@ namespace madam.selection.heatRecoveryUnit
 				double p1sup = workPoint[global::db.table.FunctionDirection.AhuSupply, FunctionPointDataType.Pressure];
 				double p2ext = workPoint[global::db.table.FunctionDirection.AhuExhaust, FunctionPointDataType.Pressure];
 
-                // Worked example: with 1000 requested and 1100 achieved, lowestflow is 1.10 and
+                // Worked example: with 1000 requested and 1100 achieved, flowRatio is 1.10 and
                 // the unit is kept. At 980 it drops below 1.00 and is rejected.
-                double lowestflow = f1sup / input.AirFlowSupply;
-                double diffp = p1sup / input.AirPressureSupply;
+                double flowRatio = f1sup / input.AirFlowSupply;
 
-                if (lowestflow < minFlowRatio || lowestflow > maxFlowRatio)
+                if (flowRatio < minFlowRatio || flowRatio > maxFlowRatio)
 				{
 					continue;
 				}
