@@ -354,7 +354,6 @@ namespace madam.selection
 			double maxW = data.xMaxWork;
 
 			double small;
-			double big;
 			double xValue;
 			double yValue;
 
