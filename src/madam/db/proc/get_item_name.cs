@@ -2,7 +2,6 @@ namespace madam.db.proc {
 	using System;
 	using System.Data.SqlTypes;
 	using core.db;
-	using db.table;
 	using madam.db.table;
 	using madam.db.proc.result;
 	using core.util;
