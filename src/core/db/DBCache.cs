@@ -50,9 +50,9 @@ namespace core.db
             // Lower-casing makes keys differ only by content, e.g. "SELECT [Id]" and "select
             // [id]" both become "select  id " style text with brackets and runs of whitespace
             // turned into single spaces.
-            string tmp = query.ToLower();
-            tmp = Regex.Replace(tmp, @"\[|\]|\s+", " ");
-            return tmp;
+            string key = query.ToLower();
+            key = Regex.Replace(key, @"\[|\]|\s+", " ");
+            return key;
         }        
 
         /// <summary>

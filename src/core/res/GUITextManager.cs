@@ -101,12 +101,12 @@ namespace core.res
       XmlDocument xd = new XmlDocument();
       xd.AppendChild(xd.CreateXmlDeclaration("1.0", "", "yes"));
       
-      XmlElement sessionElement = XmlServices.AddElement(xd, "resources");
+      XmlElement resourcesElement = XmlServices.AddElement(xd, "resources");
       
       foreach (string id in langData.Keys) {
         string val = langData[id] == null ? "" : langData[id];
         if (val != "") {
-          XmlElement textElement = XmlServices.AddElement(sessionElement, "text");
+          XmlElement textElement = XmlServices.AddElement(resourcesElement, "text");
           XmlServices.AddAttribute(textElement, "id", id);
           XmlServices.AddAttribute(textElement, "value", val);
         }

@@ -64,10 +64,10 @@ namespace core.system
 				if (un.isBase) m_BaseUnits[un.quantityId] = un.id;
 				m_UnitMap[un.id] = un;
 			}
-			List<IDbDictionary> dict = LoadDictionary(db, dictionaryIds);
-			foreach (IDbDictionary st in dict)
+			List<IDbDictionary> entries = LoadDictionary(db, dictionaryIds);
+			foreach (IDbDictionary entry in entries)
 			{
-				m_DictionaryData[st.lang, st.id] = st.text;
+				m_DictionaryData[entry.lang, entry.id] = entry.text;
 			}
 			// Raised only after both tables are filled, so handlers see complete data.
 			OnDataChange(this, EventArgs.Empty);

@@ -104,8 +104,7 @@ namespace core.util {
 			if(Double.IsNaN(number) || Double.IsInfinity(number)) {
 				return "-";
 			}
-			string format = "G";
-			return number.ToString(format, formatInfo);
+			return number.ToString("G", formatInfo);
 		}
 
 		// dynamic number precision

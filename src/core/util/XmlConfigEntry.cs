@@ -61,9 +61,9 @@ namespace core.util {
 
 		public int IntValue {
 			get {
-				int tmpInt = 0;
-				StringFormat.TryParseInt(m_Value, out tmpInt);
-				return tmpInt;
+				int parsed = 0;
+				StringFormat.TryParseInt(m_Value, out parsed);
+				return parsed;
 			}
 			set {
 				m_Value = value.ToString();
