@@ -348,8 +348,8 @@ namespace db.table {
 			// found.
 			this.id = Id;
 			
-			string sql = "[id]=" + ToSql(Id);
-			return LoadOnWhere(sql);
+			string filter = "[id]=" + ToSql(Id);
+			return LoadOnWhere(filter);
 		}
 
         /// <summary>
@@ -458,8 +458,8 @@ namespace db.table {
 			
 			// The WHERE clause uses the current f_id. An id of 0 updates no row, and the count of
 			// affected rows is returned so the caller can check this.
-			string sqlw = "[id]=" + f_id.ToString();
-			sql.Append(" WHERE " + sqlw);
+			string where = "[id]=" + f_id.ToString();
+			sql.Append(" WHERE " + where);
 			
 			return DB.ExecuteCommand(sql.ToString());
 		}
@@ -469,8 +469,8 @@ namespace db.table {
         /// </summary>
 		public virtual void Delete()
 		{
-			string sqlw = "[id]=" + f_id.ToString();
-			string sql = "DELETE FROM [function] WHERE " + sqlw;
+			string where = "[id]=" + f_id.ToString();
+			string sql = "DELETE FROM [function] WHERE " + where;
 			
 			// Affecting no rows is treated as not found and raises an error, instead of succeeding
 			// silently.

@@ -475,19 +475,19 @@ namespace db.table
 		{
 			// CreateInstance lets a subclass supply its own type, so the cast in its Clone
 			// override succeeds.
-			_T_function_curve tinstance = CreateInstance();
-			tinstance.id = this.id;
-			tinstance.function_id = this.function_id;
-			tinstance.direction = this.direction;
-			tinstance.step_name = this.step_name;
-			tinstance.identifier = this.identifier;
-			tinstance.function_step_id = this.function_step_id;
-			tinstance.supply_voltage = this.supply_voltage;
-			tinstance.xmin = this.xmin;
-			tinstance.xmax = this.xmax;
-			tinstance.xmin_work = this.xmin_work;
-			tinstance.xmax_work = this.xmax_work;
-			return tinstance;
+			_T_function_curve clone = CreateInstance();
+			clone.id = this.id;
+			clone.function_id = this.function_id;
+			clone.direction = this.direction;
+			clone.step_name = this.step_name;
+			clone.identifier = this.identifier;
+			clone.function_step_id = this.function_step_id;
+			clone.supply_voltage = this.supply_voltage;
+			clone.xmin = this.xmin;
+			clone.xmax = this.xmax;
+			clone.xmin_work = this.xmin_work;
+			clone.xmax_work = this.xmax_work;
+			return clone;
 		}
 
 		protected virtual _T_function_curve CreateInstance()

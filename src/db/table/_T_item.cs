@@ -382,8 +382,8 @@ namespace db.table
 
 		public virtual void Delete()
 		{
-			string lwhere = "[id]="+ f_id.ToString();
-			string sql =  "DELETE FROM [item] WHERE " + lwhere;
+			string idWhere = "[id]="+ f_id.ToString();
+			string sql =  "DELETE FROM [item] WHERE " + idWhere;
 
 			// Raises EC_NOT_FOUND when no row matched the id.
 			if ( DB.ExecuteCommand( sql) < 1)
