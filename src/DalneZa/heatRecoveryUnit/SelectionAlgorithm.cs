@@ -504,7 +504,6 @@ namespace DalneZa.heatRecoveryUnit
 
             var selectionApplication = (SelectionApplication)CurrentApplication.Instance;
             var nominalDataTable = new madam.db.table.T_nominalData(selectionApplication);
-            var itemGroupTable = new db.table._T_item_itemgroup(selectionApplication);
 
             int itemId = 0;
             int itemGroupId = 0;

@@ -64,7 +64,7 @@ namespace DalneZa.selection_dll {
         }
 
         public int LanguageId {
-            get { return 1; }
+            get { return GUITextManager.ConstId.English; }
         }
 
         public string Str(IGUIText resource) {
