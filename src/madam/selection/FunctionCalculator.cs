@@ -158,8 +158,6 @@ namespace madam.selection
 			// and no curves are added.
 			if (q == 0 || p == 0)
 				return;
-			// System line constant: p = v*q². For q=2 and p=100, v=25.
-			double v = p / Math.Pow(q, 2);
 			FunctionPoint userPoint = new FunctionPoint(q, p);
 			result[FunctionPointDataType.Flow] = double.NaN;
 
@@ -574,7 +572,7 @@ namespace madam.selection
 			// With ascending numbering this is the highest curve, the same first curve the
 			// workpoint search starts from.
 			int cFirst = ASCENDING_CURVE_NUMBERING ? m_Function.MaxIdentifier : 1;
-			double rate = 0;
+			double flowSpan = 0;
 			double factor;
 			IEnumerator iEnumerator = input.Curves.GetEnumerator();
 			bool useSpeed = false;
@@ -655,7 +653,7 @@ namespace madam.selection
 					
 				if (list.Count > 1)
 				{
-					rate = Math.Abs(list[0].air_flow - list[1].air_flow);
+					flowSpan = Math.Abs(list[0].air_flow - list[1].air_flow);
 				}
 
 				for (int indexer=0; indexer < list.Count;indexer++)
@@ -668,7 +666,7 @@ namespace madam.selection
 					{
 						// Linear interpolation: the weight is the distance to the other point over
 						// the gap. Points at 10 and 20 with q=12 weight 0.8 and 0.2.
-						factor = Math.Abs(list[1-indexer].air_flow - q) / rate;
+						factor = Math.Abs(list[1-indexer].air_flow - q) / flowSpan;
 						otherSetpoint.Multiply(factor);
 					}
 					// Each curve's share is also weighted by its blend rate from the workpoint.
@@ -797,24 +795,24 @@ namespace madam.selection
 				if (poly != null)
 				if (!poly.ZeroPolynomial)
 				{
-					double maxp = 0;
-					double maxq = 0;
+					double maxEfficiency = 0;
+					double bestFlow = 0;
 					// Samples the efficiency at 21 evenly spaced flows and keeps the best. It is a
 					// grid maximum, not an exact one.
 					for(int i=0;i<=20;i++)
 					{
 						double q = poly.xMinWork + i*(poly.xMaxWork-poly.xMinWork)/20;
-						double p = poly.Calculate(q);
-						if ( p > maxp )
+						double efficiency = poly.Calculate(q);
+						if ( efficiency > maxEfficiency )
 						{
-							maxp =  p;
-							maxq = q;
+							maxEfficiency =  efficiency;
+							bestFlow = q;
 						}
 					}
-					setpoint[FunctionPointDataType.Flow] = maxq;
-					setpoint[FunctionPointDataType.Pressure] = curve.GetPolynomial(FunctionPointDataType.Pressure).Calculate(maxq);
+					setpoint[FunctionPointDataType.Flow] = bestFlow;
+					setpoint[FunctionPointDataType.Pressure] = curve.GetPolynomial(FunctionPointDataType.Pressure).Calculate(bestFlow);
 					setpoint.Type = FunctionPointType.UserPoint;
-					setpoint.Curves.Add(new SetpointCurveInfo(1,curve.identifier,maxq));
+					setpoint.Curves.Add(new SetpointCurveInfo(1,curve.identifier,bestFlow));
 				}
 			}
 		}
