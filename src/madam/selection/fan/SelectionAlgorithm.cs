@@ -72,9 +72,9 @@ namespace madam.selection.fan {
 
 			// Every candidate is solved against the same requested airflow and pressure along a
 			// system line through that point.
-			FunctionCalculator workPoint = new FunctionCalculator(global::db.table.FunctionDirection.Fan, 10);
-			workPoint.AddType(FunctionPointDataType.Totalpressure);
-			workPoint.Method = CalculationMethod.SystemLine;
+			FunctionCalculator calculator = new FunctionCalculator(global::db.table.FunctionDirection.Fan, 10);
+			calculator.AddType(FunctionPointDataType.Totalpressure);
+			calculator.Method = CalculationMethod.SystemLine;
 			
 			foreach(IPreSelectionData item in candidateList) {
 				SelectionFindFans data = (SelectionFindFans)item;
@@ -83,14 +83,14 @@ namespace madam.selection.fan {
 				SelectionResult result = MakeResult(data);
 				result.WorkAirFlow = airflow;
 				result.WorkStaticPressure = pressure;
-				workPoint.SetFunction(function);
+				calculator.SetFunction(function);
 				try {
-					workPoint.CalculateWorkPoint(result, result);
+					calculator.CalculateWorkPoint(result, result);
 					// NaN airflow means no work point was found, so the fan is left out.
 					if(Double.IsNaN(result.WorkAirFlow)) {
 						continue;
 					}
-					workPoint.CalculateSound(result);
+					calculator.CalculateSound(result);
 					CalculateMatch(result, airflow, pressure);					
 					resultSet.Add(result);
 				} catch(Exception e) {
@@ -108,10 +108,10 @@ namespace madam.selection.fan {
 		/// 50%, pointMatch is 1-10/134.5=0.926, so the index is 1-(0.833+0.05)=0.117.
 		/// </summary>
 		public void CalculateMatch(SelectionResult result, double q, double f) {
-			double effiency = 0;
-			if(!Double.IsNaN(result.WorkEfficiency)) effiency = result.WorkEfficiency/100.0;
+			double efficiency = 0;
+			if(!Double.IsNaN(result.WorkEfficiency)) efficiency = result.WorkEfficiency/100.0;
 			double pointMatch = 1.0 - Math.Sqrt(Math.Pow(q - result.WorkAirFlow, 2) + Math.Pow(f - result.WorkStaticPressure, 2)) / Math.Sqrt(Math.Pow(result.WorkAirFlow, 2) + Math.Pow(result.WorkStaticPressure, 2));
-			result.match_index = 1 - (pointMatch*0.9 + effiency*0.1);
+			result.match_index = 1 - (pointMatch*0.9 + efficiency*0.1);
 		}
 
 		public double Solve(SelectionFindFans data, double x, double y) {
