@@ -23,8 +23,7 @@ namespace madam.selection
 			double w = x_w * MH2O / (x_w * MH2O + (1 - x_w) * Mdry);
 			// This gives the mixing ratio, kg of water per kg of dry air. For example, w = 0.01
 			// gives 0.0101.
-			double result = w / (1 - w);
-			return result;
+			return w / (1 - w);
 		}
 		public static double AbsoluteToRelativeHumidity (double dryBulbTemperature, double pressure, double absoluteHumidity)
 		{
@@ -36,8 +35,7 @@ namespace madam.selection
 			double x_w = Mdry / (Mdry - MH2O * (1 - (1 / w)));
 			double p_ws = h2opsat (dryBulbTemperature);
 			double p_w = x_w * pressure;
-			double result = p_w / p_ws;
-			return result;
+			return p_w / p_ws;
 		}
 		public static double MoistAirDensity (double dryBulbTemperature, double pressure, double relativeHumidity)
 		{

@@ -11,8 +11,7 @@ namespace madam.selection.component.filter {
 
 		public override Component CreateComponent(int id,string code) {
 			// Like the supply filter, dimensioned at the mean of initial and terminal drop.
-			Filter.FilterData fd=new FilterData(id,code,0.5);
-			return fd;
+			return new FilterData(id,code,0.5);
 		}
 
 		static ExhaustFilter() {

@@ -17,8 +17,7 @@ namespace madam.selection.component.filter {
 
 		public override Component CreateComponent(int id,string code) {
 			// Every supply filter component gets the value 0.5.
-			Filter.FilterData fd=new FilterData(id,code,0.5);
-			return fd;
+			return new FilterData(id,code,0.5);
 		}
 
 		static SupplyFilter() {
