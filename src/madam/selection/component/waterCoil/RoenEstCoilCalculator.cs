@@ -943,7 +943,6 @@ namespace madam.selection.component.waterCoil
 					break;
 				}
 
-				double oldFlowTemp = fluidTempPass;
 				// Too much heat (air too warm or power too high) lowers the upper bound; otherwise
 				// the lower bound is raised. Each pass halves the interval and is capped at inlet
 				// - 1.
@@ -1040,7 +1039,7 @@ namespace madam.selection.component.waterCoil
 		}
 		#endregion
 
-		#region IItemModuleV2 Members
+		#region ComponentModule members
 
         public override Component CreateComponent(int id, string code)
         {
