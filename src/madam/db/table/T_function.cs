@@ -381,10 +381,10 @@ namespace madam.db.table
 			this.m_BoundaryCurveMap[boundaryCurve.direction, boundaryCurve.identifier, boundary] = boundaryCurve;
 			if (this.m_AcousticData.Count > 0)
 			{
-				AcuType eRef;
+				AcuType referenceType;
 				AcuType calcType;
 				AcuType surroundingType;
-				T_function.GetReferenceType(this.m_AcousticData, boundaryCurve.direction, out eRef, out calcType, out surroundingType);
+				T_function.GetReferenceType(this.m_AcousticData, boundaryCurve.direction, out referenceType, out calcType, out surroundingType);
 				List<T_function_acoustic> list = new List<T_function_acoustic>();
 				var points = new[]
 				{
@@ -394,7 +394,7 @@ namespace madam.db.table
 				for (int i = 0; i < points.Length; i++)
 				{
 					var point = points[i];
-					List<T_function_acoustic> acoustics = this.GetAcoustics(point.curve.direction, eRef, point.curve.identifier);
+					List<T_function_acoustic> acoustics = this.GetAcoustics(point.curve.direction, referenceType, point.curve.identifier);
 					T_function_polynomial speedPolynomial = point.curve.GetPolynomial(PolyType.Speed);
 					// If either end has no reference-side acoustics or no speed polynomial, the
 					// whole pair gets no boundary acoustics, even if the first end already

@@ -34,10 +34,10 @@ namespace madam.db.table
 			// Locked parameters are rejected before any dependency query runs.
 			if (sys)
 				throw new core.SIWarning(core.SIException.EErrorCode.EC_SYS_LOCKED, new GUIResourceString("warning.object_s_sys_locked"));
-			DependencyChecker wdc = new DependencyChecker(DB);
+			DependencyChecker depCheck = new DependencyChecker(DB);
 			// Any object specification whose parameter_id equals this id blocks the delete.
-			wdc.Add("objectSpecification", "[parameter_id]=" + id, new GUIResourceString("warning.object_s_depends"));
-			wdc.Check();
+			depCheck.Add("objectSpecification", "[parameter_id]=" + id, new GUIResourceString("warning.object_s_depends"));
+			depCheck.Check();
 		}
 
 		public override void Delete()

@@ -80,11 +80,11 @@ namespace madam.db.table
 		/// <returns>Procedure error status</returns>
 		public override int Update()
 		{
-			proc.update_rs_long up = new proc.update_rs_long(this);
-			int res = up.Execute(this.id, this.lang, this.text);
+			proc.update_rs_long op = new proc.update_rs_long(this);
+			int newId = op.Execute(this.id, this.lang, this.text);
 			// A zero id means a new record, so the procedure's result becomes its id.
-			if (this.id == 0) this.id = res;
-			return res;
+			if (this.id == 0) this.id = newId;
+			return newId;
 		}
 
 		/// <summary>
@@ -97,12 +97,12 @@ namespace madam.db.table
 		/// <returns>ID of the updated record or new record</returns>
 		public static int Update(ISIDBProvider provider, int id, int lang, string text)
 		{
-			T_rs_long t = new T_rs_long(provider);
-			t.lang = lang;
-			t.id = id;
-			t.text = text;
-			t.Update();
-			return t.id;
+			T_rs_long record = new T_rs_long(provider);
+			record.lang = lang;
+			record.id = id;
+			record.text = text;
+			record.Update();
+			return record.id;
 		}
 
 		/// <summary>
