@@ -65,24 +65,24 @@ namespace madam.selection.heatRecoveryUnit
             Columns.Add(new GUIResourceString("parameter.water_velocity"), new GUIResourceString("selection.unit.m_per_s"));
             Columns.Add(new GUIResourceString("parameter.water_pres_drop"), new GUIResourceString("selection.unit.kpa"));
 
-            ReportPage tempPage = new ReportPage(new GUIResourceString("selection.tab.nominal"));
+            ReportPage page = new ReportPage(new GUIResourceString("selection.tab.nominal"));
             // Columns 0 to 6, which already begin with the name column, so it is not added again.
-            tempPage.Columns.AddRange(Columns.GetRange(0, 7));
-            Pages.Add(tempPage);
+            page.Columns.AddRange(Columns.GetRange(0, 7));
+            Pages.Add(page);
 
-            tempPage = new ReportPage(new GUIResourceString("selection.tab.workpoint"));
-            tempPage.Columns.Add(Columns[0]);
+            page = new ReportPage(new GUIResourceString("selection.tab.workpoint"));
+            page.Columns.Add(Columns[0]);
             // Ten columns from index 7: the two air flows, two static pressures, two powers, SFP
             // and the three sound columns.
-            tempPage.Columns.AddRange(Columns.GetRange(7, 10));
-            Pages.Add(tempPage);
+            page.Columns.AddRange(Columns.GetRange(7, 10));
+            Pages.Add(page);
 
-            tempPage = new ReportPage(new GUIResourceString("selection.tab.heating"));
-            tempPage.Columns.Add(Columns[0]);
+            page = new ReportPage(new GUIResourceString("selection.tab.heating"));
+            page.Columns.Add(Columns[0]);
             // Eight columns from index 17, from thermal efficiency to water pressure drop; adding
             // a column before here shifts every range.
-            tempPage.Columns.AddRange(Columns.GetRange(17, 8));
-            Pages.Add(tempPage);
+            page.Columns.AddRange(Columns.GetRange(17, 8));
+            Pages.Add(page);
         }
 
         public static ResultDescriptor Descriptor

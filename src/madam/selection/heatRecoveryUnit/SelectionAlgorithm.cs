@@ -284,27 +284,27 @@ namespace madam.selection.heatRecoveryUnit
 					// Without them only the pressure results are filled in.
 					if (!double.IsNaN(input.AirTemperatureFresh) && !double.IsNaN(input.AirTemperatureExtract))
 					{
-						ComponentCalculationResult hrCalcRes = ComponentCalculationResult.ItemNotSupported;
+						ComponentCalculationResult calcResult = ComponentCalculationResult.ItemNotSupported;
 						foreach (ComponentModule m in hrComponentList)
 						{
 							if (m.IsItemSupported(result.itemId))
 							{
-								hrCalcRes = ((IExchangerCalculator)m).Calculate(result.itemId, result, result);
+								calcResult = ((IExchangerCalculator)m).Calculate(result.itemId, result, result);
 								break;
 							}
 						}
 
-						if (hrCalcRes == ComponentCalculationResult.ItemNotSupported)
+						if (calcResult == ComponentCalculationResult.ItemNotSupported)
 							result.ExchangerErrorCode = ComponentErrorCode.ProductUnsupported;
 						else
-							result.ExchangerErrorCode = ProcessComponentResult(result, hrCalcRes, "Heat exchanger");
+							result.ExchangerErrorCode = ProcessComponentResult(result, calcResult, "Heat exchanger");
 
 						// A candidate whose exchanger fails keeps its result in the list but skips
 						// the heating and fan-total steps.
 						if (result.ExchangerErrorCode != ComponentErrorCode.Ok)
 							continue;
 
-						if (hrCalcRes == ComponentCalculationStatus.ItemNotSupported || double.IsNaN(result.ExchangerTempSupply))
+						if (calcResult == ComponentCalculationStatus.ItemNotSupported || double.IsNaN(result.ExchangerTempSupply))
 						{
 							result.ExchangeEfficiencySupply = 0;
 							result.ExchangerTempSupply = input.AirTemperatureFresh;
@@ -326,7 +326,7 @@ namespace madam.selection.heatRecoveryUnit
 						{
 							if (p.heatingType == T_itemgroup.ConstantId.HeatRecoveryUnitHeatingTypeWaterCoil)
 							{
-								hrCalcRes = ComponentCalculationResult.ItemNotSupported;
+								calcResult = ComponentCalculationResult.ItemNotSupported;
 
 								coilInput.AirTemperatureIn = result.ExchangerTempSupply;
 
@@ -353,7 +353,7 @@ namespace madam.selection.heatRecoveryUnit
 									{
 										if (m.IsItemSupported(result.itemId))
 										{
-											hrCalcRes = ((IWaterCoilCalculator)m).Calculate(result.itemId, result.versionId, coilInput, result);
+											calcResult = ((IWaterCoilCalculator)m).Calculate(result.itemId, result.versionId, coilInput, result);
 											// Adds 10 percent to the water side pressure drop
 											// reported by the coil module.
 											result.WaterPressureDrop *= 1.1;
@@ -362,10 +362,10 @@ namespace madam.selection.heatRecoveryUnit
 										}
 									}
 
-									if (hrCalcRes == ComponentCalculationResult.ItemNotSupported)
+									if (calcResult == ComponentCalculationResult.ItemNotSupported)
 										result.CoilErrorCode = ComponentErrorCode.ProductUnsupported;
 									else
-										result.CoilErrorCode = ProcessComponentResult(result, hrCalcRes, "Water coil");
+										result.CoilErrorCode = ProcessComponentResult(result, calcResult, "Water coil");
 
 									result.ElectricHeaterErrorCode = ComponentErrorCode.ProductUnsupported;
 
