@@ -507,7 +507,7 @@ namespace madam.selection.component.waterCoil
             if (input.WaterTempIn == 0.0 || input.WaterTempOut == 0.0 && input.CoilFluidFlow == 0.0 && double.IsNaN(input.AirTemperatureOut) && double.IsNaN(input.CoilPowerOutput))
                 return ComponentCalculationResult.InputError;
 
-            var AirFlow = input.AirFlow / 1000.0;
+            var airFlow = input.AirFlow / 1000.0;
             var info = (CoilParams)itemComponent.Component;
 
             // Cache hits match on coil parameters only, not on the air or water inputs, so a
@@ -537,7 +537,7 @@ namespace madam.selection.component.waterCoil
             }
 
 
-            var Res = new List<Result>();
+            var coilResults = new List<Result>();
             // The inputs are used with a priority: a given outlet temperature wins over a flow, a
             // flow wins over a target air temperature, and a target air temperature wins over
             // power. Lower-priority values are passed on as zero.
@@ -554,7 +554,7 @@ namespace madam.selection.component.waterCoil
                 bool coilCalculated = false;
                 try
                 {
-                    coilCalculated = CalculateCoil(AirFlow,
+                    coilCalculated = CalculateCoil(airFlow,
                         input.AirTemperatureIn,
                         airTempOut,
                         conditionIt.In,
@@ -567,7 +567,7 @@ namespace madam.selection.component.waterCoil
                         info,
                         r);
 
-                    if (coilCalculated) Res.Add(r);
+                    if (coilCalculated) coilResults.Add(r);
                     else
                         errMsg = ErrorMessages.OtherError;
                 }
@@ -599,16 +599,16 @@ namespace madam.selection.component.waterCoil
                 cr.Params = info;
             }
             Result result = null;
-            if (Res.Count > 0)
+            if (coilResults.Count > 0)
             {
-                result = Res[0];
+                result = coilResults[0];
                 if (!double.IsNaN(input.AirTemperatureOut))
                 {
                     // With a target air temperature, the pair whose air outlet is closest to the
                     // target is chosen; on a tie the earlier pair is kept.
-                    for (int i = 1; i < Res.Count; ++i)
+                    for (int i = 1; i < coilResults.Count; ++i)
                     {
-                        var r1 = Res[i];
+                        var r1 = coilResults[i];
                         var diffR1 = Math.Abs(r1.airTemperature - input.AirTemperatureOut);
                         var diffResult = Math.Abs(result.airTemperature - input.AirTemperatureOut);
                         if (diffR1 < diffResult) result = r1;
@@ -644,7 +644,7 @@ namespace madam.selection.component.waterCoil
                 return results;
 
 
-            var AirFlow = input.AirFlow / 1000.0;
+            var airFlow = input.AirFlow / 1000.0;
             var itemComponent = GetComponent(itemId, versionId);
             if (itemComponent == null) return results;
             var info = (CoilParams)itemComponent.Component;
@@ -677,11 +677,11 @@ namespace madam.selection.component.waterCoil
             double airOut = input.AirTemperatureOut;
             if (double.IsNaN(airOut)) airOut = 0.0;
 
-            var Res = new List<Result>();
+            var coilResults = new List<Result>();
             foreach (WaterTempPair conditionIt in waterTempPairSet)
             {
                 var r = new Result();
-                bool coilCalculated = CalculateCoil(AirFlow,
+                bool coilCalculated = CalculateCoil(airFlow,
                     input.AirTemperatureIn,
                     airOut,
                     conditionIt.In,
@@ -695,7 +695,7 @@ namespace madam.selection.component.waterCoil
                     info,
                     r);
 
-                if (coilCalculated) Res.Add(r);
+                if (coilCalculated) coilResults.Add(r);
                 if (double.IsNaN(input.AirTemperatureOut))
                 {
                     break;
@@ -705,14 +705,14 @@ namespace madam.selection.component.waterCoil
             cr.Params = info;
 
             Result result = null;
-            if (Res.Count > 0)
+            if (coilResults.Count > 0)
             {
-                result = Res[0];
+                result = coilResults[0];
                 if ((!double.IsNaN(input.AirTemperatureOut)))
                 {
-                    for (int i = 1; i < Res.Count; ++i)
+                    for (int i = 1; i < coilResults.Count; ++i)
                     {
-                        var r1 = Res[i];
+                        var r1 = coilResults[i];
                         var diffR1 = Math.Abs(r1.airTemperature - input.AirTemperatureOut);
                         var diffResult = Math.Abs(result.airTemperature - input.AirTemperatureOut);
                         if (diffR1 < diffResult) result = r1;
