@@ -181,7 +181,7 @@ namespace madam.selection
 			FunctionPoint best;
 			FunctionPoint prevBest = FunctionPoint.Empty;
 			FunctionPoint prevLimitedBest = FunctionPoint.Empty;
-			List<SetpointCurveInfo> Interestingcurves = new List<SetpointCurveInfo>();
+			List<SetpointCurveInfo> interestingCurves = new List<SetpointCurveInfo>();
 			OrderedDictionary<SetpointCurveInfo,FunctionPoint> allBests = new OrderedDictionary<SetpointCurveInfo,FunctionPoint>();
 			FunctionBoundary[] removeBoundaries = new FunctionBoundary[]{default(FunctionBoundary),FunctionBoundary.Max};
 			bool stepless = Mode == CalculationMode.Stepless;
@@ -256,7 +256,7 @@ namespace madam.selection
 				// Stepless keeps boundary pairs within one step or plain curves; step mode keeps
 				// hits above the duty.
 				if (stepless && (bestList.Count == 0 || !bestList[0].boundary.HasValue || !curveInfo.boundary.HasValue || bestList[0].curveId == curveInfo.curveId) ||
-				   !stepless && ( best.X > q || best.Y > p ) || Interestingcurves.Count == 1)
+				   !stepless && ( best.X > q || best.Y > p ) || interestingCurves.Count == 1)
 				{
 					bestList.Add(curveInfo);
 				}
