@@ -163,13 +163,13 @@ namespace core.util
 
 		public static string GetStringHash(string text)
 		{
-			byte[] tmpSource = System.Text.Encoding.UTF8.GetBytes(text);
+			byte[] sourceBytes = System.Text.Encoding.UTF8.GetBytes(text);
             MD5 md5provider = new MD5CryptoServiceProvider();
-			byte[] tmpHash = md5provider.ComputeHash(tmpSource, 0, tmpSource.Length);
+			byte[] hashBytes = md5provider.ComputeHash(sourceBytes, 0, sourceBytes.Length);
 			StringBuilder returnText = new StringBuilder();
-			for (int i = 0; i < tmpHash.Length; i++)
+			for (int i = 0; i < hashBytes.Length; i++)
 			{
-				returnText.Append(tmpHash[i].ToString("x2")); //Convert to Hexadecimal.
+				returnText.Append(hashBytes[i].ToString("x2")); //Convert to Hexadecimal.
 			}
 			return returnText.ToString();
 		}
