@@ -72,21 +72,21 @@ namespace madam.selection
       {
          add
          {
-            EventHandler tmp, newEventHandler;
+            EventHandler oldEventHandler, newEventHandler;
             // Lock-free subscribe: retries until no other thread swapped the delegate between the
             // read and the CompareExchange.
             do {
-               tmp = InputStartedEvent;
-               newEventHandler = (EventHandler)System.Delegate.Combine(tmp, value);
-            } while (System.Threading.Interlocked.CompareExchange(ref InputStartedEvent, newEventHandler, tmp) != tmp);
+               oldEventHandler = InputStartedEvent;
+               newEventHandler = (EventHandler)System.Delegate.Combine(oldEventHandler, value);
+            } while (System.Threading.Interlocked.CompareExchange(ref InputStartedEvent, newEventHandler, oldEventHandler) != oldEventHandler);
          } // add 
          remove
          {
-            EventHandler tmp, newEventHandler;
+            EventHandler oldEventHandler, newEventHandler;
             do {
-               tmp = InputStartedEvent;
-               newEventHandler = (EventHandler)System.Delegate.Remove(tmp, value);
-            } while (System.Threading.Interlocked.CompareExchange(ref InputStartedEvent, newEventHandler, tmp) != tmp);
+               oldEventHandler = InputStartedEvent;
+               newEventHandler = (EventHandler)System.Delegate.Remove(oldEventHandler, value);
+            } while (System.Threading.Interlocked.CompareExchange(ref InputStartedEvent, newEventHandler, oldEventHandler) != oldEventHandler);
          } // remove
       } // InputStarted
 
@@ -95,19 +95,19 @@ namespace madam.selection
       {
          add
          {
-            FieldModifiedEventHandler tmp, newEventHandler;
+            FieldModifiedEventHandler oldEventHandler, newEventHandler;
             do {
-               tmp = FieldModifiedEvent;
-               newEventHandler = (FieldModifiedEventHandler)System.Delegate.Combine(tmp, value);
-            } while (System.Threading.Interlocked.CompareExchange(ref FieldModifiedEvent, newEventHandler, tmp) != tmp);
+               oldEventHandler = FieldModifiedEvent;
+               newEventHandler = (FieldModifiedEventHandler)System.Delegate.Combine(oldEventHandler, value);
+            } while (System.Threading.Interlocked.CompareExchange(ref FieldModifiedEvent, newEventHandler, oldEventHandler) != oldEventHandler);
          } // add 
          remove
          {
-            FieldModifiedEventHandler tmp, newEventHandler;
+            FieldModifiedEventHandler oldEventHandler, newEventHandler;
             do {
-               tmp = FieldModifiedEvent;
-               newEventHandler = (FieldModifiedEventHandler)System.Delegate.Remove(tmp, value);
-            } while (System.Threading.Interlocked.CompareExchange(ref FieldModifiedEvent, newEventHandler, tmp) != tmp);
+               oldEventHandler = FieldModifiedEvent;
+               newEventHandler = (FieldModifiedEventHandler)System.Delegate.Remove(oldEventHandler, value);
+            } while (System.Threading.Interlocked.CompareExchange(ref FieldModifiedEvent, newEventHandler, oldEventHandler) != oldEventHandler);
          } // remove
       } // FieldModified
 
