@@ -745,39 +745,39 @@ namespace madam.selection.component.waterCoil
 			Result result
 			)
 		{
-			int tmp;
+			int code;
 
 			// Each lookup failure is thrown with its ErrorMessages value as ActualValue. Calculate
 			// casts that value back to report the specific code, so the value must stay an
 			// ErrorMessages.
-			if (!FinMat.TryGetValue(p.FinsMaterial, out tmp))
+			if (!FinMat.TryGetValue(p.FinsMaterial, out code))
 				throw
 					new ArgumentOutOfRangeException("finMat",
 					ErrorMessages.FinsMaterialOutOfRange,
 					"Invalid argument");
-			int IN_FINMAT = tmp;
+			int IN_FINMAT = code;
 
-			if (!Fins.TryGetValue(p.Fins, out tmp))
+			if (!Fins.TryGetValue(p.Fins, out code))
 				throw
 					new ArgumentOutOfRangeException("fins",
 					ErrorMessages.FinsOutOfRange,
 					"Invalid argument");
-			int IN_FINSPACING = tmp;
+			int IN_FINSPACING = code;
 
 
-			if (!Geom.TryGetValue(p.Geometry, out tmp))
+			if (!Geom.TryGetValue(p.Geometry, out code))
 				throw
 					new ArgumentOutOfRangeException("geom",
 					ErrorMessages.GeometryOutOfRange,
 					"Invalid argument");
-			int IN_GEOMETRY = tmp;
+			int IN_GEOMETRY = code;
 
-			if (!RowsMat.TryGetValue(p.RowsMaterial, out tmp))
+			if (!RowsMat.TryGetValue(p.RowsMaterial, out code))
 				throw
 					new ArgumentOutOfRangeException("rowsMat",
 					ErrorMessages.RowsMaterialOutOfRange,
 					"Invalid argument");
-			int IN_ROWSMAT = tmp;
+			int IN_ROWSMAT = code;
 
 			if (fluidType < 1 || fluidType > 10)
 				throw new ArgumentOutOfRangeException("fluidType",
@@ -799,8 +799,8 @@ namespace madam.selection.component.waterCoil
 
 
 			// An unknown or empty header maps to 13, the same code as the empty key.
-			if (!Header.TryGetValue(p.Header, out tmp)) tmp = 13;//none
-			int IN_HEADERTYPE_DC_ = tmp;
+			if (!Header.TryGetValue(p.Header, out code)) code = 13;//none
+			int IN_HEADERTYPE_DC_ = code;
 
 			double minWaterTemperature = airTempIn + 1;
 			double maxWaterTemperature = fluidTempIn;
